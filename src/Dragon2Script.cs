@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+
+/// <summary>
+/// Same wander pattern as Dragon26, with Dragon2Idle and Dragon2Walking clips.
+/// </summary>
+public class Dragon2Script : MonoBehaviour {
+	private const int WANDER_AREA = 90;
+
+	public Animator animator;
+
+	private bool bGoingLeft = false;
+
+	private TweenHandler tweenHandler;
+	private float origX;
+	private float origY;
+
+	void Awake() {
+		this.tweenHandler = new TweenHandler(this.gameObject);
+		this.origX = tweenHandler.origPos.x;
+		this.origY = tweenHandler.origPos.y;
+		this.bGoingLeft = MathLibrary.Randomize(0, 1) < 0.5f;
+		RunIdleAnimation();
+	}
+
+	private void Update() {
+		this.tweenHandler.Update();
+	}
+
+	private void RunAnimation() {
+		CancelInvoke();
+		switch (MathLibrary.Randomize(0, 3)) {
+			case 0:
+				RunIdleAnimation();
+				break;
+			default:
+				RunWalkingAnimation();
+				break;
+		}
+	}
+
+	private void RunIdleAnimation() {
+		this.animator.Play("Dragon2Idle");
+		this.Invoke("RunAnimation", 9f);
+	}
+
+	private void RunWalkingAnimation() {
+		this.bGoingLeft = !this.bGoingLeft;
+		this.tweenHandler.moveDuration = MathLibrary.Randomize(2, 4);
+		this.tweenHandler.transition = 1;
+		if (this.bGoingLeft) {
+			this.tweenHandler.SetScale(-1, 1, 1);
+			this.tweenHandler.SetTargetPos(this.origX - MathLibrary.Randomize(0, WANDER_AREA), this.origY);
+		} else {
+			this.tweenHandler.SetScale(1, 1, 1);
+			this.tweenHandler.SetTargetPos(this.origX + MathLibrary.Randomize(0, WANDER_AREA), this.origY);
+		}
+		this.animator.Play("Dragon2Walking");
+		this.tweenHandler.onCompleteCallback = this.RunAnimation;
+	}
+}
