@@ -64,16 +64,16 @@ public class ActiveQuestMenuItem : MonoBehaviour {
 			claimButton.SetActive(false);
 
 			switch(questData.rarity){
-				case QuestData.QUEST_COMMON:
+				case QuestData.RARITY_COMMON:
 					buttonBg.sprite = assetManager.questBgCommon;
 					break;
-				case QuestData.QUEST_UNCOMMON:
+				case QuestData.RARITY_UNCOMMON:
 					buttonBg.sprite = assetManager.questBgUncommon;
 					break;
-				case QuestData.QUEST_MIDBOSS:
+				case QuestData.RARITY_MIDBOSS:
 					buttonBg.sprite = assetManager.questBgMidboss;
 					break;
-				case QuestData.QUEST_BOSS:
+				case QuestData.RARITY_BOSS:
 					buttonBg.sprite = assetManager.questBgBoss;
 					break;
 			}

@@ -44,22 +44,22 @@ public class AvailableQuestMenuItem : MonoBehaviour {
 		monsterNameText.text = questData.name + " Lv." + level;
 
 		switch(questData.rarity){
-			case QuestData.QUEST_COMMON:
+			case QuestData.RARITY_COMMON:
 				buttonBg.sprite = assetManager.questBgCommon;
 				rarityText.text = "COMMON MONSTER";
 				rarityText.color = LootData.RARITY_COLOR_COMMON;
 				break;
-			case QuestData.QUEST_UNCOMMON:
+			case QuestData.RARITY_UNCOMMON:
 				buttonBg.sprite = assetManager.questBgUncommon;
 				rarityText.text = "UNCOMMON MONSTER";
 				rarityText.color = LootData.RARITY_COLOR_UNCOMMON;
 				break;
-			case QuestData.QUEST_MIDBOSS:
+			case QuestData.RARITY_MIDBOSS:
 				buttonBg.sprite = assetManager.questBgMidboss;
 				rarityText.text = "MIDBOSS MONSTER";
 				rarityText.color = LootData.RARITY_COLOR_RARE;
 				break;
-			case QuestData.QUEST_BOSS:
+			case QuestData.RARITY_BOSS:
 				buttonBg.sprite = assetManager.questBgBoss;
 				rarityText.text = "BOSS MONSTER";
 				rarityText.color = LootData.RARITY_COLOR_SPECIAL;

@@ -200,6 +200,11 @@ public class DragonData {
     public const int ELEMENT_TYPE_WATER = 2;
     public const int ELEMENT_TYPE_EARTH = 3;
 
+    //Room ids of the three areas
+    public const int CHORIBA = 1;
+    public const int DRUM = 2;
+    public const int VINDALUKE = 3;
+
     //Static variables
     //Mana, attack power, gems
     public static Color COLOR_MANA = MathLibrary.hexToColor("56C1DCFF");

@@ -25,6 +25,8 @@ public class LootData {
 	public const int TYPE_GREEN_EGG = 10003;
 	public const int TYPE_PINK_EGG = 10004;
 	public const int TYPE_GEM = 10005;
+	// The treasure list's own heading: the code the loot types skip.
+	public const int TYPE_BOX = 2;
 
 	//POWER
 	public const int POWER_CPS_FLAT = 0;

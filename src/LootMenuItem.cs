@@ -95,12 +95,12 @@ public class LootMenuItem : MonoBehaviour
 
             // Mana bonuses show per minute when flat and as a percentage otherwise; attack bonuses
             // follow the same flat/percent split.
-            if (data.lootPower == LootData.POWER_MANA_CHR || 
-                data.lootPower == LootData.POWER_MANA_DRM)
+            if (data.lootPower == LootData.POWER_CPS_FLAT || 
+                data.lootPower == LootData.POWER_CPS_PERCENT)
             {
                 powerIcon.sprite = assets.iconMana;
                 powerText.color = DragonData.COLOR_MANA;
-                if (data.lootPower == LootData.POWER_MANA_CHR)
+                if (data.lootPower == LootData.POWER_CPS_FLAT)
                     powerText.text = "+" + MainThread.formatShortCurrency(data.baseBonus) + "/min each";
                 else
                     powerText.text = "+" + MainThread.formatTinyCurrency(data.baseBonus * 100) + "% each";

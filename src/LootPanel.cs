@@ -222,8 +222,8 @@ public class LootPanel : MonoBehaviour
         
         switch(powerType)
         {
-            case LootData.POWER_MANA_CHR:
-            case LootData.POWER_MANA_DRM:
+            case LootData.POWER_CPS_FLAT:
+            case LootData.POWER_CPS_PERCENT:
                 powerIcon.gameObject.SetActive(true);
                 powerIcon.sprite = assets.iconMana;
                 powerText.color = DragonData.COLOR_MANA;

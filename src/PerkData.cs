@@ -13,7 +13,7 @@ public class PerkData
     public int stoneID;
     public int dragonID;
 
-    public PerkData(string name, string description, int perkType, int levelReq, double multiplier, int stoneID, int dragonID)
+    public PerkData(string name, string description, int perkType, int levelReq, double multiplier, int stoneID, int dragonID = 0)
     {
         this.name = name;
         this.description = description;

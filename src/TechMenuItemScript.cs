@@ -41,7 +41,7 @@ public class TechMenuItemScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		SetElementType(TechData.TYPE_RED);
+		SetElementType(DragonData.ELEMENT_TYPE_FIRE);
 	}
 
 
@@ -55,10 +55,10 @@ public class TechMenuItemScript : MonoBehaviour {
 		// The egg count is read here, once per element change. The badge in Refresh compares
 		// against this count, so it can lag behind spending until the next SetElementType.
 		switch(elementType) {
-			case TechData.TYPE_RED: currentCash = mainThread.GetRedEggs(); break;
-			case TechData.TYPE_BLUE: currentCash = mainThread.GetBlueEggs(); break;
-			case TechData.TYPE_GREEN: currentCash = mainThread.GetGreenEggs(); break;
-			case TechData.TYPE_PINK: currentCash = mainThread.GetPinkEggs(); break;
+			case DragonData.ELEMENT_TYPE_FIRE: currentCash = mainThread.GetRedEggs(); break;
+			case DragonData.ELEMENT_TYPE_WATER: currentCash = mainThread.GetBlueEggs(); break;
+			case DragonData.ELEMENT_TYPE_EARTH: currentCash = mainThread.GetGreenEggs(); break;
+			case DragonData.ELEMENT_TYPE_AIR: currentCash = mainThread.GetPinkEggs(); break;
 		}
 		Refresh();
 	}
@@ -112,10 +112,10 @@ public class TechMenuItemScript : MonoBehaviour {
 		}
 
 		switch(elementType) {
-			case TechData.TYPE_RED: costIcon.sprite = assets.iconRedEgg; break;
-			case TechData.TYPE_GREEN: costIcon.sprite = assets.iconGreenEgg; break;
-			case TechData.TYPE_BLUE: costIcon.sprite = assets.iconBlueEgg; break;
-			case TechData.TYPE_PINK: costIcon.sprite = assets.iconPinkEgg; break;
+			case DragonData.ELEMENT_TYPE_FIRE: costIcon.sprite = assets.iconRedEgg; break;
+			case DragonData.ELEMENT_TYPE_EARTH: costIcon.sprite = assets.iconGreenEgg; break;
+			case DragonData.ELEMENT_TYPE_WATER: costIcon.sprite = assets.iconBlueEgg; break;
+			case DragonData.ELEMENT_TYPE_AIR: costIcon.sprite = assets.iconPinkEgg; break;
 		}
 
 		powerIcon.gameObject.SetActive(true);

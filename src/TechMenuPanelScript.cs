@@ -99,12 +99,12 @@ public class TechMenuPanelScript : MonoBehaviour {
 			techTreeItems[ii].techMenuPanel = this;
 		}
 
-		elementTypeDropdown.AddItem(TechData.TYPE_RED, "View <color=red>Fire Arcane Upgrades</color>", true);
-		elementTypeDropdown.AddItem(TechData.TYPE_PINK, "View <color=magenta>Air Arcane Upgrades</color>", true);
-		elementTypeDropdown.AddItem(TechData.TYPE_BLUE, "View <color=#6652FF>Water Arcane Upgrades</color>", true);
-		elementTypeDropdown.AddItem(TechData.TYPE_GREEN, "View <color=green>Earth Arcane Upgrades</color>", true);
+		elementTypeDropdown.AddItem(DragonData.ELEMENT_TYPE_FIRE, "View <color=red>Fire Arcane Upgrades</color>", true);
+		elementTypeDropdown.AddItem(DragonData.ELEMENT_TYPE_AIR, "View <color=magenta>Air Arcane Upgrades</color>", true);
+		elementTypeDropdown.AddItem(DragonData.ELEMENT_TYPE_WATER, "View <color=#6652FF>Water Arcane Upgrades</color>", true);
+		elementTypeDropdown.AddItem(DragonData.ELEMENT_TYPE_EARTH, "View <color=green>Earth Arcane Upgrades</color>", true);
 
-		elementTypeDropdown.SetSelectedItemData(TechData.TYPE_RED, "View <color=red>Fire Arcane Upgrades</color>");
+		elementTypeDropdown.SetSelectedItemData(DragonData.ELEMENT_TYPE_FIRE, "View <color=red>Fire Arcane Upgrades</color>");
 
 		// The callback is set after the initial selection, so it presumably doesn't fire during
 		// setup; ShowUI applies the element itself.
@@ -114,7 +114,7 @@ public class TechMenuPanelScript : MonoBehaviour {
 	public void ShowUI() {
 		Init();
 
-		SetElementType(TechData.TYPE_RED);
+		SetElementType(DragonData.ELEMENT_TYPE_FIRE);
 
 		// The description box drops in from 200 units up each time the panel is shown.
 		descriptionObjTweenHandler.transition = 1;
@@ -126,19 +126,19 @@ public class TechMenuPanelScript : MonoBehaviour {
 	}
 
 	public void SetElementTypeFire() {
-		elementTypeDropdown.SelectItem(TechData.TYPE_RED);
+		elementTypeDropdown.SelectItem(DragonData.ELEMENT_TYPE_FIRE);
 	}
 
 	public void SetElementTypeAir() {
-		elementTypeDropdown.SelectItem(TechData.TYPE_PINK);
+		elementTypeDropdown.SelectItem(DragonData.ELEMENT_TYPE_AIR);
 	}
 
 	public void SetElementTypeWater() {
-		elementTypeDropdown.SelectItem(TechData.TYPE_BLUE);
+		elementTypeDropdown.SelectItem(DragonData.ELEMENT_TYPE_WATER);
 	}
 
 	public void SetElementTypeEarth() {
-		elementTypeDropdown.SelectItem(TechData.TYPE_GREEN);
+		elementTypeDropdown.SelectItem(DragonData.ELEMENT_TYPE_EARTH);
 	}
 
 	public void SetElementType(int elementType) {
@@ -178,10 +178,10 @@ public class TechMenuPanelScript : MonoBehaviour {
 		}
 
 		switch(currentElementType) {
-			case TechData.TYPE_RED: tiledBg.color = TILED_BG_COLOR_FIRE; break;
-			case TechData.TYPE_PINK: tiledBg.color = TILED_BG_COLOR_AIR; break;
-			case TechData.TYPE_GREEN: tiledBg.color = TILED_BG_COLOR_EARTH; break;
-			case TechData.TYPE_BLUE: tiledBg.color = TILED_BG_COLOR_WATER; break;
+			case DragonData.ELEMENT_TYPE_FIRE: tiledBg.color = TILED_BG_COLOR_FIRE; break;
+			case DragonData.ELEMENT_TYPE_AIR: tiledBg.color = TILED_BG_COLOR_AIR; break;
+			case DragonData.ELEMENT_TYPE_EARTH: tiledBg.color = TILED_BG_COLOR_EARTH; break;
+			case DragonData.ELEMENT_TYPE_WATER: tiledBg.color = TILED_BG_COLOR_WATER; break;
 		}
 
 		ShowTechDetails(currentTechID);
@@ -214,10 +214,10 @@ public class TechMenuPanelScript : MonoBehaviour {
 		// elementType matches no case.
 		double currentCash = mainThread.GetRedEggs();
 		switch(data.elementType) {
-			case TechData.TYPE_RED: currentCash = mainThread.GetRedEggs(); break;
-			case TechData.TYPE_BLUE: currentCash = mainThread.GetBlueEggs(); break;
-			case TechData.TYPE_GREEN: currentCash = mainThread.GetGreenEggs(); break;
-			case TechData.TYPE_PINK: currentCash = mainThread.GetPinkEggs(); break;
+			case DragonData.ELEMENT_TYPE_FIRE: currentCash = mainThread.GetRedEggs(); break;
+			case DragonData.ELEMENT_TYPE_WATER: currentCash = mainThread.GetBlueEggs(); break;
+			case DragonData.ELEMENT_TYPE_EARTH: currentCash = mainThread.GetGreenEggs(); break;
+			case DragonData.ELEMENT_TYPE_AIR: currentCash = mainThread.GetPinkEggs(); break;
 		}
 
 		bool enabled = true;
@@ -251,10 +251,10 @@ public class TechMenuPanelScript : MonoBehaviour {
 		}
 
 		switch(data.elementType) {
-			case TechData.TYPE_RED: detailsCostIcon.sprite = assets.iconRedEgg; break;
-			case TechData.TYPE_GREEN: detailsCostIcon.sprite = assets.iconGreenEgg; break;
-			case TechData.TYPE_BLUE: detailsCostIcon.sprite = assets.iconBlueEgg; break;
-			case TechData.TYPE_PINK: detailsCostIcon.sprite = assets.iconPinkEgg; break;
+			case DragonData.ELEMENT_TYPE_FIRE: detailsCostIcon.sprite = assets.iconRedEgg; break;
+			case DragonData.ELEMENT_TYPE_EARTH: detailsCostIcon.sprite = assets.iconGreenEgg; break;
+			case DragonData.ELEMENT_TYPE_WATER: detailsCostIcon.sprite = assets.iconBlueEgg; break;
+			case DragonData.ELEMENT_TYPE_AIR: detailsCostIcon.sprite = assets.iconPinkEgg; break;
 		}
 
 		detailsPowerIcon.gameObject.SetActive(true);
@@ -283,10 +283,10 @@ public class TechMenuPanelScript : MonoBehaviour {
 
 		double currentCash = mainThread.GetRedEggs();
 		switch(data.elementType) {
-			case TechData.TYPE_RED: currentCash = mainThread.GetRedEggs(); break;
-			case TechData.TYPE_BLUE: currentCash = mainThread.GetBlueEggs(); break;
-			case TechData.TYPE_GREEN: currentCash = mainThread.GetGreenEggs(); break;
-			case TechData.TYPE_PINK: currentCash = mainThread.GetPinkEggs(); break;
+			case DragonData.ELEMENT_TYPE_FIRE: currentCash = mainThread.GetRedEggs(); break;
+			case DragonData.ELEMENT_TYPE_WATER: currentCash = mainThread.GetBlueEggs(); break;
+			case DragonData.ELEMENT_TYPE_EARTH: currentCash = mainThread.GetGreenEggs(); break;
+			case DragonData.ELEMENT_TYPE_AIR: currentCash = mainThread.GetPinkEggs(); break;
 		}
 
 		bool enabled = true;
@@ -302,10 +302,10 @@ public class TechMenuPanelScript : MonoBehaviour {
 		} else if(enabled && currentCash >= this.detailsUpgradeCost) {
 			// deduct cost
 			switch(data.elementType) {
-				case TechData.TYPE_RED: mainThread.AddRedEggs(-this.detailsUpgradeCost); break;
-				case TechData.TYPE_BLUE: mainThread.AddBlueEggs(-this.detailsUpgradeCost); break;
-				case TechData.TYPE_GREEN: mainThread.AddGreenEggs(-this.detailsUpgradeCost); break;
-				case TechData.TYPE_PINK: mainThread.AddPinkEggs(-this.detailsUpgradeCost); break;
+				case DragonData.ELEMENT_TYPE_FIRE: mainThread.AddRedEggs(-this.detailsUpgradeCost); break;
+				case DragonData.ELEMENT_TYPE_WATER: mainThread.AddBlueEggs(-this.detailsUpgradeCost); break;
+				case DragonData.ELEMENT_TYPE_EARTH: mainThread.AddGreenEggs(-this.detailsUpgradeCost); break;
+				case DragonData.ELEMENT_TYPE_AIR: mainThread.AddPinkEggs(-this.detailsUpgradeCost); break;
 			}
 
 			// upgrade the tech level
@@ -338,10 +338,10 @@ public class TechMenuPanelScript : MonoBehaviour {
 			Sprite iconEgg = assets.iconRedEgg;
 			Sprite eggPhoto = assets.redEggPhoto;
 			switch(data.elementType) {
-				case TechData.TYPE_RED:  iconEgg = assets.iconRedEgg;   eggPhoto = assets.redEggPhoto; break;
-				case TechData.TYPE_BLUE: iconEgg = assets.iconBlueEgg;  eggPhoto = assets.blueEggPhoto; break;
-				case TechData.TYPE_GREEN:iconEgg = assets.iconGreenEgg; eggPhoto = assets.greenEggPhoto; break;
-				case TechData.TYPE_PINK: iconEgg = assets.iconPinkEgg;  eggPhoto = assets.pinkEggPhoto; break;
+				case DragonData.ELEMENT_TYPE_FIRE:  iconEgg = assets.iconRedEgg;   eggPhoto = assets.redEggPhoto; break;
+				case DragonData.ELEMENT_TYPE_WATER: iconEgg = assets.iconBlueEgg;  eggPhoto = assets.blueEggPhoto; break;
+				case DragonData.ELEMENT_TYPE_EARTH:iconEgg = assets.iconGreenEgg; eggPhoto = assets.greenEggPhoto; break;
+				case DragonData.ELEMENT_TYPE_AIR: iconEgg = assets.iconPinkEgg;  eggPhoto = assets.pinkEggPhoto; break;
 			}
 
 			// Enabled here means the prerequisite is met and the purchase failed only on cost;

@@ -66,10 +66,10 @@ public class TrophyData
 
         switch(type)
         {
-            case TYPE_BOOST_ALL_FIRE_DRAGONS: return elementType == DragonData.FIRE;
-            case TYPE_BOOST_ALL_AIR_DRAGONS: return elementType == DragonData.AIR;
-            case TYPE_BOOST_ALL_WATER_DRAGONS: return elementType == DragonData.WATER;
-            case TYPE_BOOST_ALL_EARTH_DRAGONS: return elementType == DragonData.EARTH;
+            case TYPE_BOOST_ALL_FIRE_DRAGONS: return elementType == DragonData.ELEMENT_TYPE_FIRE;
+            case TYPE_BOOST_ALL_AIR_DRAGONS: return elementType == DragonData.ELEMENT_TYPE_AIR;
+            case TYPE_BOOST_ALL_WATER_DRAGONS: return elementType == DragonData.ELEMENT_TYPE_WATER;
+            case TYPE_BOOST_ALL_EARTH_DRAGONS: return elementType == DragonData.ELEMENT_TYPE_EARTH;
 
         }
 
