@@ -82,6 +82,9 @@ namespace UnityEngine.UI {
 	public class Image : Graphic {
 		public Sprite sprite;
 		public float fillAmount = 1;
+
+		public void SetNativeSize() {
+		}
 	}
 
 	public class ScrollRect : Behaviour {

@@ -50,6 +50,10 @@ namespace UnityEngine {
 			get { return new Vector3(1, 1, 1); }
 		}
 
+		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) {
+			return a + (b - a) * t;
+		}
+
 		public static Vector3 operator +(Vector3 a, Vector3 b) {
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		}
@@ -107,6 +111,22 @@ namespace UnityEngine {
 		public static Color magenta { get { return new Color(1, 0, 1); } }
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
 
+		public static bool operator ==(Color a, Color b) {
+			return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
+		}
+
+		public static bool operator !=(Color a, Color b) {
+			return !(a == b);
+		}
+
+		public override bool Equals(object o) {
+			return o is Color c && c == this;
+		}
+
+		public override int GetHashCode() {
+			return HashCode.Combine(r, g, b, a);
+		}
+
 		public override string ToString() {
 			return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
 		}
@@ -142,7 +162,11 @@ namespace UnityEngine {
 		public static float Clamp01(float f) { return Math.Clamp(f, 0f, 1f); }
 
 		public static float Lerp(float a, float b, float t) {
-			return a + (b - a) * Clamp01(t);
+			return LerpUnclamped(a, b, Clamp01(t));
+		}
+
+		public static float LerpUnclamped(float a, float b, float t) {
+			return a + (b - a) * t;
 		}
 	}
 }

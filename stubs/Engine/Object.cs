@@ -66,6 +66,11 @@ namespace UnityEngine {
 			else o.destroyed = true;
 		}
 
+		// Every active component of the type, in the order their objects were made.
+		public static Object[] FindObjectsOfType(Type type) {
+			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+		}
+
 		public static void DontDestroyOnLoad(Object o) {
 			GameObject go = o is Component c ? c.gameObject : o as GameObject;
 			if (go == null) return;
@@ -97,6 +102,10 @@ namespace UnityEngine {
 
 		public Transform transform {
 			get { return tr; }
+		}
+
+		public GameObject gameObject {
+			get { return this; }
 		}
 
 		public bool activeSelf {
@@ -229,6 +238,10 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() {
 			return owner.GetComponent<T>();
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive) {
+			return owner.Tree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
 		}
 	}
 

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine {
 	public static class PlayerLoop {
@@ -25,6 +26,36 @@ namespace UnityEngine {
 			GameObject go = new GameObject(name);
 			go.prefab = true;
 			return go;
+		}
+
+		// Starts afresh, as a new run of the player: every object goes, and the game's static fields
+		// take their first values again (kept from the first call, before the game ran).
+		public static void Reload(Assembly game) {
+			foreach (GameObject go in GameObject.all.ToList()) {
+				if (go.transform.parent == null) Object.Destroy(go);
+			}
+			behaviours.Clear();
+			scenes.Clear();
+			pendingScene = null;
+			time = 0;
+			if (firstValues == null) {
+				firstValues = new Dictionary<FieldInfo, object>();
+				foreach (Type t in game.GetTypes().Where(t => !t.IsGenericTypeDefinition)) {
+					RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+						if (!f.IsLiteral && !f.IsInitOnly) firstValues[f] = Copy(f.GetValue(null));
+					}
+				}
+			}
+			foreach (KeyValuePair<FieldInfo, object> first in firstValues) first.Key.SetValue(null, Copy(first.Value));
+		}
+
+		private static Dictionary<FieldInfo, object> firstValues;
+
+		private static object Copy(object value) {
+			if (value is Array a) return a.Clone();
+			if (value is ICollection && (value is ArrayList || value.GetType().IsGenericType)) return Activator.CreateInstance(value.GetType(), value);
+			return value;
 		}
 
 		// Runs one frame: Start, FixedUpdate, Update, due Invokes, coroutines, then a pending scene load.

@@ -22,6 +22,13 @@ namespace UnityEngine {
 			set { SetParent(value); }
 		}
 
+		public Vector3 lossyScale {
+			get {
+				Vector3 s = parentTransform == null ? Vector3.one : parentTransform.lossyScale;
+				return new Vector3(s.x * localScale.x, s.y * localScale.y, s.z * localScale.z);
+			}
+		}
+
 		public int childCount {
 			get { return children.Count; }
 		}
