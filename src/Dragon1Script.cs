@@ -101,6 +101,7 @@ public class Dragon1Script : MonoBehaviour {
 	}
 
 	private void RunTakeOffAnimation() {
+		this.bFlying = true;
 		this.Invoke("RunAnimation", 0.5f);
 	}
 }

@@ -699,9 +699,7 @@ public class MainThread : MonoBehaviour {
 		request.Add("t", gameData.GetPData("_token"));
 		request.Add("d", gameDataJSON.ToString());
 
-		// No failure handler is passed, so a failed upload is just dropped. The next throttled
-		// save will try again.
-		gameData.POST(HOST_URL + "/save.php", request, onSuccess, null);
+		gameData.POST(HOST_URL + "/save.php", request, onSuccess, onFail);
 	}
 
 	/// <summary>
@@ -889,7 +887,7 @@ public class MainThread : MonoBehaviour {
 		// The offline amount covers the time left after any booster split, and that time is capped
 		// at MAX_OFFLINE_EARNINGS (3 days = 259200 s). At 10 mana per 2-second tick, one hour away
 		// earns 3600 * 5 = 18000.
-		coins += coins + timesPassed * (coinsPerTick/GAME_TICK);
+		coins += timesPassed * (coinsPerTick/GAME_TICK);
 
 		// Return if earning is 0
 		if (coins <= 0) {
@@ -1545,7 +1543,7 @@ public class MainThread : MonoBehaviour {
 
 	public double GetTotalAttackPower() {
 		double attackPower = 0;
-		for (int i = 1; i < maxDragonIDUnlocked; i++) {
+		for (int i = 1; i <= maxDragonIDUnlocked; i++) {
 			attackPower += GetAttackPower(i);
 		}
 		return attackPower;

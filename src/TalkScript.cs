@@ -90,8 +90,7 @@ public class TalkScript : MonoBehaviour
         MainThread mainThread = MainThread.GetInstance();
 
         int maxID = mainThread.GetMaxDragonIDUnlocked();
-        // The first pick uses 0 as its lower bound, while the retries below use 1.
-        int randomDragonID = MathLibrary.Randomize(0, maxID);
+        int randomDragonID = MathLibrary.Randomize(1, maxID);
 
         //continue only if there are more than 2 choices available
         if (maxID > 1)
