@@ -16,9 +16,6 @@ public class StuffMenuPanel : MenuPanel {
 
 	public void Init() {
 		UpgradeStuffMenuItem.InitPool();
-		// MainThread does not return these rows before a scene change; drop the ones that went
-		// away with the last room.
-		UpgradeStuffMenuItem.Cleanup();
 
 		MainThread mainThread = MainThread.GetInstance();
 		int[] stuffIDs = mainThread.GetStuffDB().GetRoomStuffIDs(mainThread.GetCurrentRoom().roomID);

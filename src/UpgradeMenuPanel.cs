@@ -8,7 +8,6 @@ using System.Collections.Generic;
 /// buys.
 /// </summary>
 public class UpgradeMenuPanel : MenuPanel {
-	public const int LAST_ROOM_ID = 3;
 	public const float ROW_START_Y = -110f;
 	public const float ROW_INTERVAL_Y = -125f;
 
@@ -50,7 +49,7 @@ public class UpgradeMenuPanel : MenuPanel {
 		}
 
 		unlockNewRoomItem = null;
-		if(roomID < LAST_ROOM_ID) {
+		if(roomID < MainThread.MAX_ROOM_ID) {
 			unlockNewRoomItem = UnlockNewRoomMenuItem.GetInstance();
 			PlaceRow(unlockNewRoomItem.gameObject, rowIndex++);
 			unlockNewRoomItem.roomID = roomID + 1;
