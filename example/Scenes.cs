@@ -135,20 +135,24 @@ public static class Scenes {
 		}
 	}
 
+	// The hub hides itself while a sub-panel shows, so the sub-panels stand beside it.
 	private static void BuildMoreOptionsScene() {
 		MoreOptionsPanel hub = Root<MoreOptionsPanel>("MoreOptions");
-		hub.perkPanel = Add<PerkPanel>(hub, "perkPanel", false);
+		hub.perkPanel = Root<PerkPanel>("perkPanel");
 		hub.perkPanel.moreOptionsPanel = hub;
 		hub.perkPanel.areaNamesDropdown = Add<CustomDropdown>(hub.perkPanel, "areaNamesDropdown");
-		hub.lootPanel = Add<LootPanel>(hub, "lootPanel", false);
+		hub.lootPanel = Root<LootPanel>("lootPanel");
 		hub.lootPanel.moreOptionsPanel = hub;
 		hub.lootPanel.areaNamesDropdown = Add<CustomDropdown>(hub.lootPanel, "areaNamesDropdown");
-		hub.trophyPanel = Add<TrophyPanel>(hub, "trophyPanel", false);
+		hub.trophyPanel = Root<TrophyPanel>("trophyPanel");
 		hub.trophyPanel.moreOptionsPanel = hub;
-		hub.softResetPanel = Add<SoftResetPanel>(hub, "softResetPanel", false);
+		hub.softResetPanel = Root<SoftResetPanel>("softResetPanel");
 		hub.softResetPanel.moreOptionsPanel = hub;
-		hub.settingsPanel = Add<SettingsPanel>(hub, "settingsPanel", false);
+		hub.settingsPanel = Root<SettingsPanel>("settingsPanel");
 		hub.settingsPanel.moreOptionsPanel = hub;
+		foreach (MonoBehaviour panel in new MonoBehaviour[] { hub.perkPanel, hub.lootPanel, hub.trophyPanel, hub.softResetPanel, hub.settingsPanel }) {
+			panel.gameObject.SetActive(false);
+		}
 	}
 
 	private static void BuildBuyGemsScene() {
