@@ -1,6 +1,7 @@
 // The start: loads the first scene, then reads typed commands and plays the engine's part.
 //   wait S                  run S seconds of frames, in real time
-//   click Type.Method [args]  call a public handler on the first active Type (Type#n: the n-th), as a button would
+//   click Type.Method [args]  call a public handler on the first active Type (Type#n: the n-th; an
+//                           inactive one when none is active), as a button would
 //   tap X Y                 set the mouse position and tap the room
 //   screen                  print every active Text with its object's name
 //   quit
@@ -52,6 +53,8 @@ public static class Program {
 		Type type = typeof(MainThread).Assembly.GetType(typeAndIndex[0]) ?? throw new ArgumentException("no script " + typeAndIndex[0]);
 		int index = typeAndIndex.Length > 1 ? int.Parse(typeAndIndex[1]) : 0;
 		UnityEngine.Object[] found = UnityEngine.Object.FindObjectsOfType(type);
+		// A button may target an object the scene holds inactive, such as a panel it opens.
+		if (found.Length == 0) found = UnityEngine.Object.FindObjectsOfType(type, true);
 		if (index >= found.Length) throw new ArgumentException("no active " + parts[0]);
 		MethodInfo method = type.GetMethods().First(m => m.Name == parts[1] && m.GetParameters().Length == args.Length);
 		object[] values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType)).ToArray();

@@ -66,9 +66,10 @@ namespace UnityEngine {
 			else o.destroyed = true;
 		}
 
-		// Every active component of the type, in the order their objects were made.
-		public static Object[] FindObjectsOfType(Type type) {
-			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+		// Every active component of the type (inactive ones too if asked, but no prefab's), in the
+		// order their objects were made.
+		public static Object[] FindObjectsOfType(Type type, bool includeInactive = false) {
+			return GameObject.all.Where(g => includeInactive ? !g.InPrefab() : g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public static void DontDestroyOnLoad(Object o) {
@@ -152,6 +153,12 @@ namespace UnityEngine {
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
 			return all.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+		}
+
+		internal bool InPrefab() {
+			Transform root = tr;
+			while (root.parent != null) root = root.parent;
+			return root.gameObject.prefab;
 		}
 
 		// Every object in this one's tree, itself first.
