@@ -77,16 +77,7 @@ public class GameDataScript : MonoBehaviour {
 	}
 
 	public void Save() {
-		string path = GetSavePath();
-		Directory.CreateDirectory(Path.GetDirectoryName(path));
-		// Written beside the save and then moved over it, so a crash mid-write keeps the old file.
-		string tempPath = path + ".tmp";
-		File.WriteAllText(tempPath, JsonMapper.ToJson(pdata));
-		if (File.Exists(path)) {
-			File.Replace(tempPath, path, null);
-		} else {
-			File.Move(tempPath, path);
-		}
+		File.WriteAllText(GetSavePath(), JsonMapper.ToJson(pdata));
 	}
 
 	public void SetSFXEnabled(bool enabled) {
