@@ -96,6 +96,7 @@ public static class Scenes {
 		room.roomID = roomID;
 		room.talkScript = Add<TalkScript>(room, "talkScript");
 		room.parentResizer = Add<ParticleResizerParent>(room.scrollCanvas, "parentResizer");
+		Add<ParticleSystem>(room.parentResizer, "roomParticles");
 		room.upgradesPanel = Add<UpgradeMenuPanel>(room, "upgradesPanel", false);
 		room.stuffPanel = Add<StuffMenuPanel>(room, "stuffPanel", false);
 		room.premiumPanel = Add<PremiumPanel>(room, "premiumPanel", false);

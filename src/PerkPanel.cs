@@ -88,7 +88,7 @@ public class PerkPanel : MonoBehaviour {
 
     public void ResetPerkList(int index)
     {
-        SetRoomID(index + 1);
+        SetRoomID(1);
         ShowUI();
     }
 

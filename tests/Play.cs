@@ -63,4 +63,20 @@ public static class Play {
 	public static void SkipTutorial() {
 		MainThread.GetInstance().MarkTutorialComplete();
 	}
+
+	// Starts as Launch does but returns before the room: a prompt may come first.
+	public static void Start(string dataPath, string serverUrl) {
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", serverUrl);
+		Scenes.Start();
+	}
+
+	// A new data folder holding a local save of these keys and values ("c", "100", ...).
+	public static string SavedGame(params string[] keysAndValues) {
+		System.Collections.Generic.Dictionary<string, string> save = new System.Collections.Generic.Dictionary<string, string>();
+		for (int i = 0; i < keysAndValues.Length; i += 2) save[keysAndValues[i]] = keysAndValues[i + 1];
+		string path = NewDataPath();
+		File.WriteAllText(Path.Combine(path, GameDataScript.SAVE_FILE_NAME), LitJson.JsonMapper.ToJson(save));
+		return path;
+	}
 }
