@@ -88,7 +88,7 @@ public class PerkPanel : MonoBehaviour {
 
     public void ResetPerkList(int index)
     {
-        SetRoomID(1);
+        SetRoomID(index + 1);
         ShowUI();
     }
 
