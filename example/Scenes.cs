@@ -53,6 +53,11 @@ public static class Scenes {
 		}
 	}
 
+	// Moves parts of an object into one of its children, as the scene nests them.
+	private static void Under(GameObject parent, params Component[] parts) {
+		foreach (Component part in parts) part.transform.SetParent(parent.transform);
+	}
+
 	private static void BuildLoadingScene() {
 		MainThread mainThread = Root<MainThread>("MainThread");
 		Root<GameDataScript>("GameData");
@@ -66,6 +71,9 @@ public static class Scenes {
 			if (f.Name.EndsWith("Prefab") && typeof(Component).IsAssignableFrom(f.FieldType)) {
 				Component prefab = PlayerLoop.Prefab(f.Name).AddComponent(f.FieldType);
 				AddChildren(prefab, typeof(DailyRewardItem));
+				if (prefab is ActiveQuestMenuItem slot) {
+					Under(slot.activeInfoObj, slot.monsterNameText, slot.progressText, slot.timeText, slot.attackPowerText, slot.successChanceText, slot.elementIcon, slot.monsterPic);
+				}
 				f.SetValue(assets, prefab);
 			}
 		}
@@ -123,6 +131,8 @@ public static class Scenes {
 
 	private static void BuildQuestScene() {
 		ExploreScript explore = Root<ExploreScript>("Explore");
+		Under(explore.currentListScrollRect.gameObject, explore.currentListCanvas.transform);
+		Under(explore.availableQuestsScrollRect.gameObject, explore.availableQuestsCanvas.transform);
 		explore.questSuccessPopup = Add<QuestSuccessPopupScript>(explore, "questSuccessPopup", false);
 	}
 
