@@ -38,7 +38,7 @@ public static class Play {
 		while (!condition()) {
 			Assert.True(DateTime.Now < end, "timed out");
 			PlayerLoop.Frame(FRAME);
-			Thread.Sleep(1);
+			Thread.Sleep(5);
 		}
 	}
 
