@@ -43,7 +43,6 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool loop;
-		public float volume = 1;
 		public bool isPlaying;
 		public readonly List<AudioClip> played = new List<AudioClip>();
 

@@ -39,9 +39,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0) {
-		}
-
 		public static Vector3 zero {
 			get { return new Vector3(0, 0, 0); }
 		}
@@ -147,23 +144,13 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public const float PI = (float)Math.PI;
-
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int i) { return Math.Abs(i); }
-		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Clamp01(float f) { return Math.Clamp(f, 0f, 1f); }
-
-		public static float Lerp(float a, float b, float t) {
-			return LerpUnclamped(a, b, Clamp01(t));
-		}
 
 		public static float LerpUnclamped(float a, float b, float t) {
 			return a + (b - a) * t;

@@ -8,10 +8,6 @@ using System.Text;
 namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime;
-
-		public static float time {
-			get { return PlayerLoop.time; }
-		}
 	}
 
 	// The host sets the mouse position before it delivers a tap.
@@ -22,8 +18,7 @@ namespace UnityEngine {
 	public enum RuntimePlatform {
 		Android,
 		IPhonePlayer,
-		OSXPlayer,
-		WindowsPlayer
+		OSXPlayer
 	}
 
 	public static class Application {
@@ -68,10 +63,6 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
-		public static void Log(object message) {
-			Console.Error.WriteLine(message);
-		}
-
 		public static void LogError(object message) {
 			Console.Error.WriteLine(message);
 		}

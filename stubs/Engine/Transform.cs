@@ -1,10 +1,9 @@
 // Stand-in for the engine's Transform and RectTransform: a parent, children and local placement.
 // Not the engine.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 
@@ -29,14 +28,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public int childCount {
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index) {
-			return children[index];
-		}
-
 		public void SetParent(Transform parent) {
 			SetParentInternal(parent);
 			PlayerLoop.WakeTree(gameObject);
@@ -51,17 +42,12 @@ namespace UnityEngine {
 			parentTransform = parent;
 			if (parent != null) parent.children.Add(this);
 		}
-
-		public IEnumerator GetEnumerator() {
-			return children.ToArray().GetEnumerator();
-		}
 	}
 
 	public class RectTransform : Transform {
 		public Vector2 sizeDelta = new Vector2(100, 100);
 		public Vector2 offsetMin;
 		public Vector2 offsetMax;
-		public Vector2 anchoredPosition;
 
 		public Rect rect {
 			get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); }
