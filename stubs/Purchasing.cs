@@ -6,31 +6,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing {
 	public enum ProductType {
-		Consumable,
-		NonConsumable,
-		Subscription
+		Consumable
 	}
 
 	public enum PurchaseProcessingResult {
-		Complete,
-		Pending
+		Complete
 	}
 
 	public enum PurchaseFailureReason {
-		PurchasingUnavailable,
-		ExistingPurchasePending,
-		ProductUnavailable,
-		SignatureInvalid,
 		UserCancelled,
-		PaymentDeclined,
-		DuplicateTransaction,
-		Unknown
+		PaymentDeclined
 	}
 
 	public enum InitializationFailureReason {
-		PurchasingUnavailable,
-		NoProductsAvailable,
-		AppNotKnown
 	}
 
 	public interface IStoreListener {
@@ -69,11 +57,9 @@ namespace UnityEngine.Purchasing {
 
 	public class ProductDefinition {
 		public string id { get; private set; }
-		public ProductType type { get; private set; }
 
-		public ProductDefinition(string id, ProductType type) {
+		public ProductDefinition(string id) {
 			this.id = id;
-			this.type = type;
 		}
 	}
 
@@ -127,7 +113,7 @@ namespace UnityEngine.Purchasing {
 		}
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type) {
-			products.Add(new ProductDefinition(id, type));
+			products.Add(new ProductDefinition(id));
 			return this;
 		}
 	}

@@ -10,14 +10,12 @@ namespace UnityEngine.SocialPlatforms {
 	}
 
 	public interface ILocalUser : IUserProfile {
-		bool authenticated { get; }
 		void Authenticate(Action<bool> callback);
 	}
 
 	internal class LocalUser : ILocalUser {
 		public string id { get { return string.Empty; } }
 		public string userName { get { return string.Empty; } }
-		public bool authenticated { get { return false; } }
 
 		public void Authenticate(Action<bool> callback) {
 			if (callback != null) {
@@ -39,15 +37,8 @@ namespace UnityEngine {
 
 namespace GooglePlayGames {
 	public class PlayGamesPlatform {
-		private static readonly PlayGamesPlatform instance = new PlayGamesPlatform();
-
-		public static PlayGamesPlatform Instance {
-			get { return instance; }
-		}
-
 		// The plugin makes itself the active social platform; Social already answers as it would.
-		public static PlayGamesPlatform Activate() {
-			return instance;
+		public static void Activate() {
 		}
 	}
 }
