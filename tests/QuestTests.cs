@@ -35,6 +35,17 @@ public class QuestTests {
 		Assert.Equal((30 - cost) + "/30", Play.Find<ExploreScript>().energyText.text);
 	}
 
+	// The party's power on the quest screen counts every owned dragon, the newest too.
+	[Fact]
+	public void ThePartysAttackPowerCountsEveryOwnedDragon() {
+		Play.Launch(RoomTests.FourDragons());
+		GoToQuests();
+		MainThread game = MainThread.GetInstance();
+		Assert.True(game.GetAttackPower(4) > 0);
+		double party = game.GetAttackPower(1) + game.GetAttackPower(2) + game.GetAttackPower(3) + game.GetAttackPower(4);
+		Assert.Equal(MainThread.formatLongCurrency(party), Play.Find<ExploreScript>().totalAttackPowerText.text);
+	}
+
 	[Fact]
 	public void ClaimingAWonQuestShowsItsRewards() {
 		Play.Launch(QuestInSlot0(1, 100, -60));
