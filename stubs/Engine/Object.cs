@@ -46,17 +46,9 @@ namespace UnityEngine {
 			return name;
 		}
 
+		// The game copies whole objects only.
 		public static T Instantiate<T>(T original) where T : Object {
-			return (T)Instantiate((Object)original);
-		}
-
-		public static Object Instantiate(Object original) {
-			if (original is GameObject go) return go.Clone();
-			if (original is Component c) {
-				GameObject copy = c.gameObject.Clone();
-				return copy.GetComponent(c.GetType());
-			}
-			throw new ArgumentException("cannot instantiate " + original);
+			return (T)(Object)((GameObject)(Object)original).Clone();
 		}
 
 		public static void Destroy(Object o) {
@@ -69,15 +61,12 @@ namespace UnityEngine {
 		// Every active component of the type (inactive ones too if asked, but no prefab's), in the
 		// order their objects were made.
 		public static Object[] FindObjectsOfType(Type type, bool includeInactive = false) {
-			return GameObject.all.Where(g => includeInactive ? !g.InPrefab() : g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+			return GameObject.all.Where(g => includeInactive ? !g.Root().prefab : g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public static void DontDestroyOnLoad(Object o) {
 			GameObject go = o is Component c ? c.gameObject : o as GameObject;
-			if (go == null) return;
-			Transform root = go.transform;
-			while (root.parent != null) root = root.parent;
-			root.gameObject.keep = true;
+			if (go != null) go.Root().keep = true;
 		}
 	}
 
@@ -147,18 +136,14 @@ namespace UnityEngine {
 			return default(T);
 		}
 
-		public Component GetComponent(Type type) {
-			return components.FirstOrDefault(c => type.IsInstanceOfType(c));
-		}
-
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
 			return all.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		}
 
-		internal bool InPrefab() {
+		internal GameObject Root() {
 			Transform root = tr;
 			while (root.parent != null) root = root.parent;
-			return root.gameObject.prefab;
+			return root.gameObject;
 		}
 
 		// Every object in this one's tree, itself first.
