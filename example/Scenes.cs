@@ -86,7 +86,7 @@ public static class Scenes {
 			dragon.posY = (id % 4) * 60 - 90;
 			dragon.scaleX = id % 2 == 0 ? -1 : 1;
 			Type idle = Type.GetType("Dragon" + id + "Script, " + typeof(MainThread).Assembly.FullName);
-			if (idle != null) prefab.AddComponent(idle);
+			if (idle != null) Add(idle, prefab, "idle");
 			assets.dragonPrefabs[id - 1] = dragon;
 		}
 		assets.stuffPrefabs = new StuffScript[STUFFS];

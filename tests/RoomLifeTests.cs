@@ -12,9 +12,15 @@ public class RoomLifeTests {
 		}
 	}
 
-	private static Func<bool> Moves(Component dragon) {
-		Vector3 placed = dragon.transform.localPosition;
-		return () => dragon.transform.localPosition.x != placed.x;
+	// An idle script moves its own child of the dragon, within its range of the room's spot for it.
+	private static Func<bool> Moves(Component idle) {
+		DragonScript dragon = idle.transform.parent.GetComponent<DragonScript>();
+		return () => {
+			Assert.Equal(new Vector2(dragon.posX, dragon.posY), (Vector2)dragon.transform.localPosition);
+			Assert.InRange(idle.transform.localPosition.x, -90, 90);
+			Assert.Equal(0, idle.transform.localPosition.y);
+			return idle.transform.localPosition.x != 0;
+		};
 	}
 
 	[Fact]
@@ -45,6 +51,7 @@ public class RoomLifeTests {
 		Within(600, () => dragon4.currentState == "Dragon4Jump");
 		Within(600, () => dragon4.currentState == "Dragon4Spin");
 		Within(600, () => dragon12.currentState == "Dragon12Walk");
+		Within(600, Moves(Play.Find<Dragon12Script>()));
 		Dragon1Script dragon1 = Play.Find<Dragon1Script>();
 		Within(600, () => dragon1.animator.currentState == "Dragon1Landing");
 		Within(600, Moves(dragon1));
