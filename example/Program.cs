@@ -3,6 +3,7 @@
 //   click Type.Method [args]  call a public handler on the first active Type (Type#n: the n-th; an
 //                           inactive one when none is active), as a button would
 //   tap X Y                 set the mouse position and tap the room
+//   pause S                 send the app to the background for S seconds in real time, no frames
 //   screen                  print every active Text with its object's name
 //   quit
 using System;
@@ -27,6 +28,7 @@ public static class Program {
 					case "wait": Wait(float.Parse(words[1])); break;
 					case "click": Click(words[1], words.Skip(2).ToArray()); break;
 					case "tap": Tap(float.Parse(words[1]), float.Parse(words[2])); break;
+					case "pause": Pause(float.Parse(words[1])); break;
 					case "screen": Screen(); break;
 					case "quit": return;
 					default: Console.WriteLine("unknown command: " + words[0]); break;
@@ -64,6 +66,13 @@ public static class Program {
 	public static void Tap(float x, float y) {
 		Input.mousePosition = new Vector3(x, y, 0);
 		Click("RoomScript.OnRoomTap");
+	}
+
+	// The player leaves the app and comes back after the given real time.
+	public static void Pause(float seconds) {
+		PlayerLoop.Pause(true);
+		Thread.Sleep((int)(seconds * 1000));
+		PlayerLoop.Pause(false);
 	}
 
 	private static void Screen() {

@@ -873,7 +873,7 @@ public class MainThread : MonoBehaviour {
 		// multiplier, so the rest of the absence is paid at the normal rate.
 		if (lastOnline < boosterTimeEnd && timestampNow > boosterTimeEnd) {
 			timesPassed = boosterTimeEnd - lastOnline;
-			coins += timesPassed * (coinsPerTick/GAME_TICK);
+			coins += timesPassed * (coinsPerTick/GAME_TICK) * (bRecalculatedWhileBoosted ? 1 : GetBoostMultiplier());
 
 			lastOnline = boosterTimeEnd;
 			Recalculate(false);

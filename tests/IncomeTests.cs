@@ -49,6 +49,24 @@ public class IncomeTests {
 	}
 
 	[Fact]
+	public void ResumingAfterAMinuteCollectsTheDragonsMana() {
+		Play.Launch(Away(57));
+		Assert.Equal(0, MainThread.GetInstance().GetCoins());
+		Program.Pause(4);
+		Play.Frames(0.5f);
+		Assert.InRange(MainThread.GetInstance().GetCoins(), 61 * 1.1, 63 * 1.1);
+		Assert.Contains("popupTitle: MANA WAS COLLECTED!", Play.Screen());
+	}
+
+	// Before the booster's end the dragons earn twice, though the launch rebuilt the rate unboosted.
+	[Fact]
+	public void ABoosterThatEndedAwayPaysItsPartBoosted() {
+		Play.Launch(Away(3600, "bte", Ago(1800)));
+		Play.Frames(0.5f);
+		Assert.InRange(MainThread.GetInstance().GetCoins(), 5940, 5950);
+	}
+
+	[Fact]
 	public void OfflineEarningsStopAtThreeDays() {
 		Play.Launch(Away(5 * 24 * 3600));
 		Play.Frames(0.5f);
