@@ -67,7 +67,7 @@ public class CoinScript : MonoBehaviour {
 		this.gameObject.SetActive(false);
 		// Reparented to AssetManager, which outlives scenes, before going back into the pool.
 		this.gameObject.transform.SetParent(AssetManager.GetInstance().gameObject.transform);
-		// Not removed from actives here. Cleanup removes the entry itself before calling HideUI.
+		CoinScript.actives.Remove(this);
 		CoinScript.pool.Add(this);
 	}
 

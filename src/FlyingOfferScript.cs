@@ -95,7 +95,8 @@ public class FlyingOfferScript : MonoBehaviour {
 	
 	public void Check (float x, float y) {
 	
-		if ( !gameObject.activeSelf ) { return; }
+		// A tap while the fade-out after a hit runs is not another hit.
+		if ( !gameObject.activeSelf || tweenHandler.onCompleteCallback != null ) { return; }
 		
 		Vector3 pos = gameObject.transform.localPosition;
 		

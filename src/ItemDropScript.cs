@@ -79,6 +79,7 @@ public class ItemDropScript : MonoBehaviour {
 
 		gameObject.transform.SetParent(AssetManager.GetInstance().gameObject.transform);
 
+		actives.Remove(this);
 		pool.Add(this);
 		
 	}

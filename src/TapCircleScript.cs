@@ -56,6 +56,7 @@ public class TapCircleScript : MonoBehaviour {
 
 		// Unlike the other pools, re-adding is guarded, so hiding the same circle twice cannot put
 		// it in the pool twice.
+		actives.Remove(this);
 		if ( !pool.Contains(this) ) {
 			pool.Add(this);
 		}

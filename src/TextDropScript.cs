@@ -80,6 +80,7 @@ public class TextDropScript : MonoBehaviour {
 
 		// Not guarded against duplicates, so each instance must be hidden only once per
 		// GetInstance.
+		actives.Remove(this);
 		pool.Add(this);
 		
 	}

@@ -20,10 +20,14 @@ public class IncomeTests {
 		Assert.Equal(2.2, game.GetCoins(), 3);
 		Assert.Equal("2", Play.Room().totalCoinsText.text);
 		Assert.Equal("+66", Play.Room().idleStatLabel.text);
-		Assert.Equal("+2", Play.Find<TextDropScript>().itemText.text);
+		TextDropScript drop = Play.Find<TextDropScript>();
+		Assert.Equal("+2", drop.itemText.text);
 		Assert.Equal("" + game.GetCoins(), GameDataScript.GetInstance().GetPData("c"));
 		Play.Frames(1);
 		Assert.InRange(Play.Room().cpsBgProgress.fillAmount, 0.45f, 0.6f);
+		// A faded drop is back in the pool, no longer among the actives.
+		Play.Until(() => !drop.gameObject.activeSelf, 5);
+		Assert.DoesNotContain(drop, TextDropScript.actives.Cast<TextDropScript>());
 	}
 
 	[Fact]
@@ -36,7 +40,9 @@ public class IncomeTests {
 		Assert.Equal(2, MainThread.GetInstance().GetCoins());
 		Assert.Equal("2", Play.Room().totalCoinsText.text);
 		Assert.NotNull(Play.Find<TapCircleScript>());
-		Assert.NotNull(Play.Find<CoinScript>());
+		CoinScript coin = Play.Find<CoinScript>();
+		Play.Until(() => !coin.gameObject.activeSelf, 5);
+		Assert.DoesNotContain(coin, CoinScript.actives.Cast<CoinScript>());
 	}
 
 	[Fact]

@@ -166,6 +166,9 @@ public class RoomTests {
 		Assert.True(game.GetCoins() - coins - game.GetCoinsPerTap() >= 500 || game.GetGems() == gems + 2);
 		Play.Frames(1.5f);
 		Assert.False(monster.gameObject.activeSelf);
+		ItemDropScript drop = Play.Find<ItemDropScript>();
+		Play.Until(() => !drop.gameObject.activeSelf, 10);
+		Assert.DoesNotContain(drop, ItemDropScript.actives.Cast<ItemDropScript>());
 	}
 
 	[Fact]
@@ -177,7 +180,10 @@ public class RoomTests {
 		MainThread game = MainThread.GetInstance();
 		double gemsAndEnergy = game.GetGems() + game.GetEnergy();
 		Program.Tap(chest.transform.localPosition.x, chest.transform.localPosition.y);
-		Play.Frames(0.5f);
+		Play.Frames(0.1f);
+		// A second tap while it fades out pays nothing more and offers nothing.
+		Program.Tap(chest.transform.localPosition.x, chest.transform.localPosition.y);
+		Play.Frames(0.4f);
 		if (Play.Screen().Contains("popupTitle: TREASURE OFFER!")) {
 			Play.Click("BasicConfirmPopupScript.OnConfirm");
 		}
@@ -185,6 +191,9 @@ public class RoomTests {
 		Play.Frames(1);
 		Assert.False(chest.gameObject.activeSelf);
 		Assert.Matches("popupTitle: (GOT FREE GEMS|FOUND ENERGY)!", Play.Screen());
+		Play.Click("BasicPopupScript.OnClose");
+		Play.Frames(0.5f);
+		Assert.DoesNotContain("popupTitle", Play.Screen());
 	}
 
 	[Fact]
