@@ -31,6 +31,7 @@ public class LootPanel : MonoBehaviour
     private AssetManager assets;
     private MainThread mainThread;
     private bool bDropdownInit;
+    private int roomID;
 
     public void Update()
     {
@@ -97,6 +98,7 @@ public class LootPanel : MonoBehaviour
     /// </summary>
     public void SetRoomID(int roomID)
     {
+        this.roomID = roomID;
         LootDB lootDB = mainThread.GetLootDB();
         List<int> lootIDs = lootDB.GetLootIDs(roomID);
 
@@ -145,8 +147,7 @@ public class LootPanel : MonoBehaviour
         
         MainThread mainThread = MainThread.GetInstance();
 
-        int currentRoomID = mainThread.GetCurrentRoomID();
-        List<int> lootIDs = mainThread.GetLootDB().GetLootIDs(currentRoomID);
+        List<int> lootIDs = mainThread.GetLootDB().GetLootIDs(roomID);
 
         // acquired is counted but not used afterwards.
         int acquired = 0;
@@ -164,7 +165,7 @@ public class LootPanel : MonoBehaviour
         container.normalizedPosition = new Vector2(0, 1);
 
         // powerType -1 matches no case, so the power icon stays hidden for the intro text.
-        SetLootDetail(DragonDB.GetDragonPhoto(-1), LootDB.GetTypeIcon(LootData.RARITY_COMMON, LootData.TYPE_BOX), "TREASURES FROM " + DragonDB.GetRoomName(currentRoomID).ToUpper(), 
+        SetLootDetail(DragonDB.GetDragonPhoto(-1), LootDB.GetTypeIcon(LootData.RARITY_COMMON, LootData.TYPE_BOX), "TREASURES FROM " + DragonDB.GetRoomName(roomID).ToUpper(), 
             "You can find treasures when defeating monsters during quests. They will make your dragons even stronger!", 
             string.Empty, 
             string.Empty, -1, null);

@@ -506,7 +506,7 @@ public class PerkDB
         DATABASE.Add(5123, new PerkData("Drill Drake Lv.1250", "Generates 20x more mana per minute!", 1, 1250, 20, 0, 13));
         DATABASE.Add(5124, new PerkData("Drill Drake Lv.1500", "Generates 20x more mana per minute!", 1, 1500, 20, 0, 13));
         DATABASE.Add(5125, new PerkData("Drill Drake Lv.1750", "Generates 200x more mana per minute!", 1, 1750, 200, 0, 13));
-        DATABASE.Add(5126, new PerkData("Drill Drake Lv.2000", "Generates 1000x more mana per minute!", 1, 2000, 20, 0, 13));
+        DATABASE.Add(5126, new PerkData("Drill Drake Lv.2000", "Generates 1000x more mana per minute!", 1, 2000, 1000, 0, 13));
         DATABASE.Add(5127, new PerkData("Drill Drake Lv.2500", "Generates 40x more mana per minute!", 1, 2500, 40, 0, 13));
         DATABASE.Add(5128, new PerkData("Drill Drake Lv.3000", "Generates 1000x more mana per minute!", 1, 3000, 1000, 0, 13));
         DATABASE.Add(5129, new PerkData("Drill Drake Lv.3500", "Generates 20x more mana per minute!", 1, 3500, 20, 0, 13));
@@ -1099,7 +1099,7 @@ public class PerkDB
         DATABASE.Add(10713, new PerkData("Mutant Wyrm Lv.850", "Generates 100x more mana per minute!", 1, 850, 100, 0, 31));
         DATABASE.Add(10714, new PerkData("Mutant Wyrm Lv.1000", "Generates 1000x more mana per minute!", 1, 1000, 1000, 0, 31));
         DATABASE.Add(10715, new PerkData("Mutant Wyrm Lv.1250", "Generates 200x more mana per minute!", 1, 1250, 200, 0, 31));
-        DATABASE.Add(10716, new PerkData("Mutant Wyrm Lv.1500", "Generates 4x more mana per minute!", 1, 1500, 40, 0, 31));
+        DATABASE.Add(10716, new PerkData("Mutant Wyrm Lv.1500", "Generates 40x more mana per minute!", 1, 1500, 40, 0, 31));
         DATABASE.Add(10717, new PerkData("Mutant Wyrm Lv.2000", "Generates 1000x more mana per minute!", 1, 2000, 1000, 0, 31));
         DATABASE.Add(10718, new PerkData("Mutant Wyrm Lv.2500", "Generates 20x more mana per minute!", 1, 2500, 20, 0, 31));
         DATABASE.Add(10719, new PerkData("Mutant Wyrm Lv.3000", "Generates 1000x more mana per minute!", 1, 3000, 1000, 0, 31));

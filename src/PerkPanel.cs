@@ -23,6 +23,7 @@ public class PerkPanel : MonoBehaviour {
     private TweenHandler scrollCanvasTweenHandler;
     private TweenHandler descriptionObjTweenHandler;
     private bool bDropdownInit;
+    private int roomID;
 
 	private MainThread mainThread;
     private List<PerkMenuItem> perkItems = new List<PerkMenuItem>();
@@ -94,6 +95,7 @@ public class PerkPanel : MonoBehaviour {
 
 	public void SetRoomID (int roomID)
 	{
+		this.roomID = roomID;
 		// Clears the detail icon to the placeholder photo when the area changes.
 		perkIcon.sprite = DragonDB.GetDragonPhoto(-1);
 
@@ -157,8 +159,7 @@ public class PerkPanel : MonoBehaviour {
         // (0, 1) scrolls the list back to the top.
         container.normalizedPosition = new Vector2(0, 1f);
 
-		MainThread mm = MainThread.GetInstance ();
-        SetPerkDetail(-1,-1, DragonDB.GetRoomName(mm.GetCurrentRoomID()) + " Perks", "Level up your dragons to unlock new perks!", false);
+        SetPerkDetail(-1,-1, DragonDB.GetRoomName(roomID) + " Perks", "Level up your dragons to unlock new perks!", false);
 
         gameObject.SetActive(true);
         // The grid starts 100 units to the left at zero alpha, then slides back and fades in over

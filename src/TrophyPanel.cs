@@ -67,9 +67,8 @@ public class TrophyPanel : MonoBehaviour
 
         for(int i = 0; i < trophyItems.Count; i++) {
             trophyItems[i].gameObject.transform.SetParent(null);
-            // Only the component is destroyed; the row's GameObject is unparented and left in
-            // place, and it is never returned to the pool.
-            Destroy(trophyItems[i]);
+            TrophyMenuItem.actives.Remove(trophyItems[i]);
+            trophyItems[i].HideUI();
         }
         trophyItems.Clear();
 
@@ -301,8 +300,7 @@ public class TrophyPanel : MonoBehaviour
             trophyItems[i].Refresh();
         }
 
-        // Written unformatted, unlike the formatted total set in ShowUI.
-        totalMedalsText.text = "" + mainThread.GetMedals();
+        totalMedalsText.text = "" + MainThread.formatLongCurrency(mainThread.GetMedals());
     }
 
     public void OnRecycleTrophy(int trophyID, int level, string trophyName) {

@@ -43,6 +43,7 @@ public class OptionsTests {
 		LootPanel panel = Play.Find<LootPanel>();
 		Assert.Equal("?????", Play.Find<LootMenuItem>().lootNameText.text);
 		Play.Click("CustomDropdown.SelectItem", "1");
+		Assert.Equal("TREASURES FROM EVERBLUE HIGHLANDS", panel.lootName.text);
 		Assert.Equal("DIAMOND DRILL", Play.Find<LootMenuItem>().lootNameText.text);
 		Play.Click("LootMenuItem.OnTap");
 		Assert.Equal("DIAMOND DRILL", panel.lootName.text);
@@ -62,16 +63,30 @@ public class OptionsTests {
 		Assert.Equal("Mana Stone Perk", panel.perkType.text);
 		Assert.True(panel.checkMark.activeSelf);
 		Play.Click("CustomDropdown.SelectItem", "1");
+		Assert.Equal("EVERBLUE HIGHLANDS PERKS", panel.perkName.text);
 		Play.Click("PerkMenuItem.OnTap");
 		Assert.Equal("SKY STONE LV.20", panel.perkName.text);
 		Assert.False(panel.checkMark.activeSelf);
+	}
+
+	// Each perk multiplies by what its text promises ("Generates 1000x more mana ...").
+	[Fact]
+	public void EveryPerkPaysTheMultiplierItsTextNames() {
+		Play.Launch();
+		PerkDB perks = MainThread.GetInstance().GetPerkDB();
+		for (int room = 1; room <= MainThread.MAX_ROOM_ID; room++) {
+			foreach (int id in perks.GetPerkIDs(room)) {
+				PerkData perk = perks.GetPerkData(id);
+				Assert.True(perk.description.Contains(" " + perk.multiplier + "x "), perk.name + ": " + perk.description + " pays x" + perk.multiplier);
+			}
+		}
 	}
 
 	[Fact]
 	public void ArtifactIsBoughtUpgradedAndRecycled() {
 		Play.Launch();
 		MainThread main = MainThread.GetInstance();
-		main.AddMedals(20);
+		main.AddMedals(1020);
 		main.AddGems(25);
 		OpenOptions();
 		Play.Click("MoreOptionsPanel.OnShowTrophies");
@@ -79,12 +94,15 @@ public class OptionsTests {
 		Play.Click("BasicConfirmPopupScript.OnConfirm");
 		Assert.Contains("popupTitle: GOT NEW ARTIFACT", Play.Screen());
 		int artifact = main.GetTrophies().Keys.Single();
-		Assert.Equal(10, main.GetMedals());
+		Assert.Equal(1010, main.GetMedals());
+		// The rebuilt list holds the one row; the rows before it went back to the pool.
+		Assert.Single(TrophyMenuItem.actives);
 
 		ArtifactRow(artifact).OnUpgrade();
 		Play.Click("BasicConfirmPopupScript.OnConfirm");
 		Assert.Equal(2, main.GetTrophyLevel(artifact));
 		Assert.Equal("Lv.2", ArtifactRow(artifact).levelText.text);
+		Assert.Equal("1,000", Play.Find<TrophyPanel>().totalMedalsText.text);
 
 		Play.Click("TrophyPanel.OnToggleRecycle");
 		ArtifactRow(artifact).OnRecycle();
