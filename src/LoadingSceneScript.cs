@@ -125,6 +125,8 @@ public class LoadingSceneScript : MonoBehaviour
 
                 popup.transform.SetParent(gameObject.transform);
                 popup.gameObject.SetActive(true);
+                // The prompt waits for the player's choice: AbortLoad no longer enters the room.
+                CancelInvoke();
                 popup.Show(LoadAutoSave, LoadRoom, null);
             } else {
                 LoadRoom();

@@ -114,7 +114,7 @@ public class TechMenuPanelScript : MonoBehaviour {
 	public void ShowUI() {
 		Init();
 
-		SetElementType(DragonData.ELEMENT_TYPE_FIRE);
+		SetElementType(currentElementType);
 
 		// The description box drops in from 200 units up each time the panel is shown.
 		descriptionObjTweenHandler.transition = 1;

@@ -24,6 +24,9 @@ public class LaunchTests {
 		File.Delete(Path.Combine(path, GameDataScript.SAVE_FILE_NAME));
 		Play.Start(path, url);
 		Play.Until(() => Play.Screen().Contains("popupTitle: EXISTING SAVE FOUND!"));
+		// The prompt waits for the player past the loading scene's 20 s without the server.
+		Play.Frames(21);
+		Assert.Null(Play.Room());
 		Assert.Contains("confirmButtonText: RESTORE", Play.Screen());
 		Play.Click("BasicConfirmPopupScript.OnConfirm");
 		Play.Until(() => Play.Room() != null);
