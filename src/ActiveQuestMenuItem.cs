@@ -186,9 +186,9 @@ public class ActiveQuestMenuItem : MonoBehaviour {
 	}
     public static ActiveQuestMenuItem MakeInstance() {
 		AssetManager assetManager = AssetManager.GetInstance();
-		GameObject obj = GameObject.Instantiate(assetManager.activeQuestMenuItemPrefab.gameObject) as GameObject;
+		GameObject obj = GameObject.Instantiate(assetManager.activeQuestMenuItemPrefab.gameObject);
 
-		ActiveQuestMenuItem ret = (ActiveQuestMenuItem) obj.GetComponent<ActiveQuestMenuItem>();
+		ActiveQuestMenuItem ret = obj.GetComponent<ActiveQuestMenuItem>();
 		ret.OnCreate();
 		ret.gameObject.SetActive(false);
 		// A spare item sits inactive under the AssetManager object, which also survives scene

@@ -145,9 +145,9 @@ public class AvailableQuestMenuItem : MonoBehaviour {
 	}
     public static AvailableQuestMenuItem MakeInstance() {
 		AssetManager assetManager = AssetManager.GetInstance();
-		GameObject obj = GameObject.Instantiate(assetManager.availableQuestMenuItemPrefab.gameObject) as GameObject;
+		GameObject obj = GameObject.Instantiate(assetManager.availableQuestMenuItemPrefab.gameObject);
 
-		AvailableQuestMenuItem ret = (AvailableQuestMenuItem) obj.GetComponent<AvailableQuestMenuItem>();
+		AvailableQuestMenuItem ret = obj.GetComponent<AvailableQuestMenuItem>();
 		ret.OnCreate();
 		ret.gameObject.SetActive(false);
 		ret.gameObject.transform.SetParent(assetManager.transform);

@@ -84,7 +84,7 @@ public class CoinScript : MonoBehaviour {
 		AssetManager am = AssetManager.GetInstance();
 
 		// create GameObject instance
-		GameObject txtObj = (GameObject) Instantiate(am.coinPrefab.gameObject);
+		GameObject txtObj = Instantiate(am.coinPrefab.gameObject);
 		CoinScript coin = txtObj.GetComponent<CoinScript>();
 		coin.OnCreate();
 		coin.gameObject.SetActive(false);

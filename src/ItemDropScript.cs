@@ -106,7 +106,7 @@ public class ItemDropScript : MonoBehaviour {
 	public static ItemDropScript MakeInstance () {
 
 		AssetManager assetManager = AssetManager.GetInstance();
-		GameObject obj = (GameObject)Instantiate(assetManager.itemDropPrefab.gameObject);
+		GameObject obj = Instantiate(assetManager.itemDropPrefab.gameObject);
 		ItemDropScript script = obj.GetComponent<ItemDropScript>();
 		
 		script.OnCreate();

@@ -144,7 +144,7 @@ public class LootMenuItem : MonoBehaviour
     private static LootMenuItem MakeInstance()
     {
         AssetManager assets = AssetManager.GetInstance();
-        GameObject inst = GameObject.Instantiate<GameObject>(assets.lootMenuItemPrefab.gameObject) as GameObject;
+        GameObject inst = GameObject.Instantiate<GameObject>(assets.lootMenuItemPrefab.gameObject);
 
         LootMenuItem instance = inst.GetComponent<LootMenuItem>();
         instance.OnCreate();

@@ -820,11 +820,11 @@ public class MainThread : MonoBehaviour {
 		// On first run, the clock starts at the last whole 120-second mark, so no energy is
 		// granted for time before the game was played.
 		if (this.lastEnergyOn == 0) {
-			double previousLastOnline = (double) Math.Floor(timestampNow / SECONDS_PER_ENERGY);
+			double previousLastOnline = Math.Floor(timestampNow / SECONDS_PER_ENERGY);
 			this.lastEnergyOn = previousLastOnline * SECONDS_PER_ENERGY;
 		}
-		double quota1 = (double) Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY);
-		double quota2 = (double) Math.Floor(timestampNow / SECONDS_PER_ENERGY);
+		double quota1 = Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY);
+		double quota2 = Math.Floor(timestampNow / SECONDS_PER_ENERGY);
 		double newEnergy = quota2 - quota1;
 		if (newEnergy > 0) {
 			// Refills never go past maxEnergy. Energy that is already above the cap, for example
@@ -845,7 +845,7 @@ public class MainThread : MonoBehaviour {
 	/// </summary>
 	public double GetNextEnergyIn() {
 		double timestampNow = MathLibrary.GetNowInSeconds();
-		double nextEnergyQuota = (double) Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY); 
+		double nextEnergyQuota = Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY); 
 		return ((nextEnergyQuota+1) * SECONDS_PER_ENERGY) - timestampNow;
 	}
 
@@ -1180,7 +1180,7 @@ public class MainThread : MonoBehaviour {
 		if (thousandth < 2) {
 			return string.Format("{0:#"+MainThread.groupSeparator+"###0}", coins);
 		} else {
-			double shortened = (double) coins / Math.Pow(10, (thousandth*3));
+			double shortened = coins / Math.Pow(10, (thousandth*3));
 			return string.Format("{0:#"+MainThread.groupSeparator+"###" + MainThread.decimalSeparator + "00#}", shortened) + GetCoinSuffix(thousandth);
 		}
 	}
@@ -1195,7 +1195,7 @@ public class MainThread : MonoBehaviour {
 		if (thousandth < 1) {
 			return string.Format("{0:#"+MainThread.groupSeparator+"###0}", coins);
 		} else {
-			double shortened = (double) coins / Math.Pow(10, (thousandth*3));
+			double shortened = coins / Math.Pow(10, (thousandth*3));
 			return string.Format("{0:#"+MainThread.groupSeparator+"###" + MainThread.decimalSeparator + "0#}", shortened) + GetCoinSuffix(thousandth);
 		}
 	}
@@ -1210,7 +1210,7 @@ public class MainThread : MonoBehaviour {
 		if (thousandth < 1) {
 			return string.Format("{0:#"+MainThread.groupSeparator+"###0" + MainThread.decimalSeparator + "#}", coins);
 		} else {
-			double shortened = (double) coins / Math.Pow(10, (thousandth*3));
+			double shortened = coins / Math.Pow(10, (thousandth*3));
 			return string.Format("{0:#"+MainThread.groupSeparator+"###" + MainThread.decimalSeparator + "#}", shortened) + GetCoinSuffix(thousandth);
 		}
 	}

@@ -84,7 +84,7 @@ public class TapCircleScript : MonoBehaviour {
 	public static TapCircleScript MakeInstance () {
 
 		AssetManager assetManager = AssetManager.GetInstance();
-		GameObject obj = (GameObject)Instantiate(assetManager.tapCirclePrefab.gameObject);
+		GameObject obj = Instantiate(assetManager.tapCirclePrefab.gameObject);
 		TapCircleScript script = obj.GetComponent<TapCircleScript>();
 		
 		script.OnCreate();

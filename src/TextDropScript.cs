@@ -107,7 +107,7 @@ public class TextDropScript : MonoBehaviour {
 	public static TextDropScript MakeInstance () {
 
 		AssetManager assetManager = AssetManager.GetInstance();
-		GameObject obj = (GameObject)Instantiate(assetManager.textDropPrefab.gameObject);
+		GameObject obj = Instantiate(assetManager.textDropPrefab.gameObject);
 		TextDropScript script = obj.GetComponent<TextDropScript>();
 		
 		script.OnCreate();

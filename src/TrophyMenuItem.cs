@@ -160,7 +160,7 @@ public class TrophyMenuItem : MonoBehaviour
 
 		// Rows are parented under the AssetManager while idle, and HideUI parents them back there
 		// too.
-		GameObject go = (GameObject) Object.Instantiate(assetManager.trophyMenuItemPrefab.gameObject);
+		GameObject go = Object.Instantiate(assetManager.trophyMenuItemPrefab.gameObject);
 		TrophyMenuItem item = go.GetComponent<TrophyMenuItem>();
 		item.OnCreate();
         item.gameObject.SetActive(false);
