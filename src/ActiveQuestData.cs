@@ -35,42 +35,42 @@ public class ActiveQuestData
 	{
 		MainThread thread = MainThread.GetInstance();
 
-		if (lootID == 10005) //red gems
+		if (lootID == LootData.TYPE_GEM) //red gems
 		{
 			thread.AddGems(qty, false);
 		}
-		else if (lootID == 10001) //red eggs
+		else if (lootID == LootData.TYPE_RED_EGG) //red eggs
 		{
 			// Egg counts are rounded up after each bonus step; with 10 eggs, a tech bonus of 1.15
 			// and trophies of 0.1, 10 becomes 12 and then 14.
-			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(4, 0)));
-			int redEspecTrophyCategoryID = 16;
-			int redPremiumTrophyCategoryID = 32;
-			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(redEspecTrophyCategoryID) + TrophyData.GetAdditiveBonus(redPremiumTrophyCategoryID)));
+			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_EGG_PLUS, DragonData.ELEMENT_TYPE_FIRE)));
+			int firstRedEggTrophyID = 16;
+			int secondRedEggTrophyID = 32;
+			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(firstRedEggTrophyID) + TrophyData.GetAdditiveBonus(secondRedEggTrophyID)));
 			thread.AddRedEggs(qty);
 		}
-		else if (lootID == 10004) //pink eggs
+		else if (lootID == LootData.TYPE_PINK_EGG) //pink eggs
 		{
-			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(4, 1)));
-			int pinkEspecTrophyCategoryID = 18;
-			int pinkPremiumTrophyCategoryID = 34;
-			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(pinkEspecTrophyCategoryID) + TrophyData.GetAdditiveBonus(pinkPremiumTrophyCategoryID)));
+			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_EGG_PLUS, DragonData.ELEMENT_TYPE_AIR)));
+			int firstPinkEggTrophyID = 18;
+			int secondPinkEggTrophyID = 34;
+			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(firstPinkEggTrophyID) + TrophyData.GetAdditiveBonus(secondPinkEggTrophyID)));
 			thread.AddPinkEggs(qty);
 		}
-		else if (lootID == 10002) //blue eggs
+		else if (lootID == LootData.TYPE_BLUE_EGG) //blue eggs
 		{
-			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(4, 2)));
-			int blueEspecTrophyCategoryID = 19;
-			int bluePremiumTrophyCategoryID = 35;
-			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(blueEspecTrophyCategoryID) + TrophyData.GetAdditiveBonus(bluePremiumTrophyCategoryID)));
+			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_EGG_PLUS, DragonData.ELEMENT_TYPE_WATER)));
+			int firstBlueEggTrophyID = 19;
+			int secondBlueEggTrophyID = 35;
+			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(firstBlueEggTrophyID) + TrophyData.GetAdditiveBonus(secondBlueEggTrophyID)));
 			thread.AddBlueEggs(qty);
 		}
-		else if (lootID == 10003) //green eggs
+		else if (lootID == LootData.TYPE_GREEN_EGG) //green eggs
 		{
-			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(4, 3)));
-			int greenEspecTrophyCategoryID = 17;
-			int greenPremiumTrophyCategoryID = 33;
-			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(greenEspecTrophyCategoryID) + TrophyData.GetAdditiveBonus(greenPremiumTrophyCategoryID)));
+			qty = Math.Ceiling(qty * TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_EGG_PLUS, DragonData.ELEMENT_TYPE_EARTH)));
+			int firstGreenEggTrophyID = 17;
+			int secondGreenEggTrophyID = 33;
+			qty = Math.Ceiling(qty * (1 + TrophyData.GetAdditiveBonus(firstGreenEggTrophyID) + TrophyData.GetAdditiveBonus(secondGreenEggTrophyID)));
 			thread.AddGreenEggs(qty);
 		}
 		else
@@ -107,19 +107,19 @@ public class ActiveQuestData
 
 		// Tiers stack: rarity 3 also runs the rarity 2, 1 and base blocks, so higher rarity only
 		// adds rewards.
-		if (questData.rarity >= 3)
+		if (questData.rarity >= QuestData.RARITY_BOSS)
 		{
 			// A chance above 100 means a guaranteed win; exactly 100 does not count here, though
 			// it does in the base gem roll below.
 			if (this.successChance > 100)
 			{
 				//guaranteed
-				AddToRewardList(rewards, 10005, MathLibrary.Randomize(10d, 15d)); //red gems
+				AddToRewardList(rewards, LootData.TYPE_GEM, MathLibrary.Randomize(10d, 15d)); //red gems
 			}
 			else if (MathLibrary.Randomize(0, 100) >= 50)
 			{
 				//50% chance
-				AddToRewardList(rewards, 10005, MathLibrary.Randomize(5d, 12d)); //red gems
+				AddToRewardList(rewards, LootData.TYPE_GEM, MathLibrary.Randomize(5d, 12d)); //red gems
 			}
 
 			if (this.successChance > 100 && MathLibrary.Randomize(0, 100) >= 50)
@@ -130,22 +130,22 @@ public class ActiveQuestData
 
 			//guaranteed
 			AddToRewardList(rewards, GetLootEgg(questData.elementType), MathLibrary.Randomize(10 + monsterLevel / 10, 25 + monsterLevel / 5));
-			AddToRewardList(rewards, lootDB.RollForLoot(3), 1);
+			AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_SPECIAL), 1);
 
-			AddToRewardList(rewards, lootDB.RollForLoot(3), 1);
-			AddToRewardList(rewards, lootDB.RollForLoot(3), 1);
+			AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_SPECIAL), 1);
+			AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_SPECIAL), 1);
 		}
-		if (questData.rarity >= 2)
+		if (questData.rarity >= QuestData.RARITY_MIDBOSS)
 		{
 			if (this.successChance > 100)
 			{
 				//guaranteed
-				AddToRewardList(rewards, 10005, MathLibrary.Randomize(8d, 15d)); //red gems
+				AddToRewardList(rewards, LootData.TYPE_GEM, MathLibrary.Randomize(8d, 15d)); //red gems
 			}
 			else if (MathLibrary.Randomize(0, 100) >= 50)
 			{
 				//50% chance
-				AddToRewardList(rewards, 10005, MathLibrary.Randomize(4d, 8d)); //red gems
+				AddToRewardList(rewards, LootData.TYPE_GEM, MathLibrary.Randomize(4d, 8d)); //red gems
 			}
 
 			//guaranteed
@@ -154,16 +154,16 @@ public class ActiveQuestData
 			if (this.successChance > 100)
 			{
 				//guaranteed
-				AddToRewardList(rewards, lootDB.RollForLoot(3), 1);
+				AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_SPECIAL), 1);
 			}
 
-			AddToRewardList(rewards, lootDB.RollForLoot(2), 1);
+			AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_RARE), 1);
 			if (MathLibrary.Randomize(0, 100) >= 50)
 			{
-				AddToRewardList(rewards, lootDB.RollForLoot(2), 1);
+				AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_RARE), 1);
 			}
 		}
-		if (questData.rarity >= 1)
+		if (questData.rarity >= QuestData.RARITY_UNCOMMON)
 		{
 			//guaranteed
 			AddToRewardList(rewards, GetLootEgg(questData.elementType), MathLibrary.Randomize(10 + monsterLevel / 50, 20 + monsterLevel / 25));
@@ -171,19 +171,19 @@ public class ActiveQuestData
 			if (this.successChance > 100)
 			{
 				//guaranteed
-				AddToRewardList(rewards, 10005, MathLibrary.Randomize(1d, 2d)); //red gems
+				AddToRewardList(rewards, LootData.TYPE_GEM, MathLibrary.Randomize(1d, 2d)); //red gems
 			}
 
 			if (this.successChance > 100 && MathLibrary.Randomize(0, 100) >= 50)
 			{
 				//50% chance
-				AddToRewardList(rewards, lootDB.RollForLoot(2), 1);
+				AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_RARE), 1);
 			}
 
 			if (this.successChance > 100 && MathLibrary.Randomize(0, 100) >= 50)
 			{
 				//50% chance
-				AddToRewardList(rewards, lootDB.RollForLoot(1), 1);
+				AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_UNCOMMON), 1);
 			}
 		}
 
@@ -193,23 +193,23 @@ public class ActiveQuestData
 		// does.
 		if (this.successChance >= 100 || MathLibrary.Randomize(0, 100) >= 70)
 		{
-			AddToRewardList(rewards, 10005, 2); //red gems
+			AddToRewardList(rewards, LootData.TYPE_GEM, 2); //red gems
 		}
 		if (MathLibrary.Randomize(0, 100) >= 50)
 		{
 			//50% chance
-			AddToRewardList(rewards, lootDB.RollForLoot(1), 1);
+			AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_UNCOMMON), 1);
 		}
 
 
-		AddToRewardList(rewards, lootDB.RollForLoot(1), 1);
-		AddToRewardList(rewards, lootDB.RollForLoot(0), 1);
-		AddToRewardList(rewards, lootDB.RollForLoot(0), 1);
+		AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_UNCOMMON), 1);
+		AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_COMMON), 1);
+		AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_COMMON), 1);
 
 		if (MathLibrary.Randomize(0, 100) >= 50)
 		{
 			//50% chance
-			AddToRewardList(rewards, lootDB.RollForLoot(0), 1);
+			AddToRewardList(rewards, lootDB.RollForLoot(LootData.RARITY_COMMON), 1);
 		}
 
 		// Runs once after every reward is added, so totals are recomputed once per quest.
@@ -227,11 +227,11 @@ public class ActiveQuestData
 
 		switch (elementType)
 		{
-			case 1: return 10004; //pink eggs
-			case 2: return 10002; //blue eggs
-			case 3: return 10003; //green eggs
+			case DragonData.ELEMENT_TYPE_AIR: return LootData.TYPE_PINK_EGG; //pink eggs
+			case DragonData.ELEMENT_TYPE_WATER: return LootData.TYPE_BLUE_EGG; //blue eggs
+			case DragonData.ELEMENT_TYPE_EARTH: return LootData.TYPE_GREEN_EGG; //green eggs
 		}
-		return 10001; //red eggs
+		return LootData.TYPE_RED_EGG; //red eggs
 	}
 
 	public string Serialize()

@@ -94,16 +94,16 @@ public class AvailableQuestMenuItem : MonoBehaviour {
 		// from 1010.
 		switch(questData.monsterType){
 			
-			case 2:
-				addition += (int)TechData.GetAdditiveBonus(9); break;
-			case 1:
-				addition += (int)TechData.GetAdditiveBonus(2009); break;
-			case 3:
-				addition += (int)TechData.GetAdditiveBonus(1009); break;
-			case 0:
-				addition += (int)TechData.GetAdditiveBonus(3009); break;
+			case QuestData.MONSTER_TYPE_REPTILE:
+				addition += (int)TechData.GetAdditiveBonus(TechData.TECH_TYPE_REPTILE_SLAYER); break;
+			case QuestData.MONSTER_TYPE_WINGED:
+				addition += (int)TechData.GetAdditiveBonus(TechData.TECH_TYPE_WINGED_SLAYER); break;
+			case QuestData.MONSTER_TYPE_UNDEAD:
+				addition += (int)TechData.GetAdditiveBonus(TechData.TECH_TYPE_UNDEAD_SLAYER); break;
+			case QuestData.MONSTER_TYPE_BUG:
+				addition += (int)TechData.GetAdditiveBonus(TechData.TECH_TYPE_BUG_SLAYER); break;
 		}
-		addition += (int)TechData.GetAdditiveBonus(1010);
+		addition += (int)TechData.GetAdditiveBonus(TechData.TECH_TYPE_QUEST_SLAYER);
 
 		if(addition > 0){
 			// The text shows the base and the bonus apart, e.g. base 60 with bonus 5 shows "60%

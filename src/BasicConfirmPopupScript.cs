@@ -59,7 +59,7 @@ public class BasicConfirmPopupScript : MonoBehaviour {
 		rectTransform.offsetMax = new Vector2(0, 0);
 		rectTransform.offsetMin = new Vector2(0, 0);
 
-		tweenHandler.transition = 4;
+		tweenHandler.transition = TweenHandler.TRANSITION.SMOOTH_DEEPER;
 		tweenHandler.SetScale(0, 0, 0);
 		tweenHandler.SetTargetScale(1, 1, 1, 0.25f);
 

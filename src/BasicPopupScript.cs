@@ -75,7 +75,7 @@ public class BasicPopupScript : MonoBehaviour {
 		onDontShowCallback = onDontShow;
 
 		if(dontShowButton != null) {
-			dontShowButton.SetActive(onDontShow != null && (notificationType == 3 || notificationType == 4));
+			dontShowButton.SetActive(onDontShow != null && (notificationType == NotificationData.TYPE_PERK || notificationType == NotificationData.TYPE_NEW_UNIT_UNLOCKED));
 		}
 
 		// Stretch over the parent the caller put it under.
@@ -83,7 +83,7 @@ public class BasicPopupScript : MonoBehaviour {
 		rectTransform.offsetMax = new Vector2(0, 0);
 		rectTransform.offsetMin = new Vector2(0, 0);
 
-		tweenHandler.transition = 4;
+		tweenHandler.transition = TweenHandler.TRANSITION.SMOOTH_DEEPER;
 		tweenHandler.SetScale(0, 0, 0);
 		tweenHandler.SetTargetScale(1, 1, 1, 0.25f);
 

@@ -144,7 +144,7 @@ public class BoosterButtonScript : MonoBehaviour
         string value = "x" + MainThread.formatShortCurrency(multiplier) + "%";
 
         mainThread.AddBooster(BOOSTER_EFFECT_DURATION);
-        mainThread.AddNotification(new NotificationData(2, "GOT DRAGON BOOSTER!", assetManager.iconBooster, assetManager.booster6Photo, "ALL DRAGONS ARE BOOSTED!!", "Your mana production is boosted by <color=#00FF00>" + value + "</color> for an extra <color=#00FF00>+60 minutes!</color>"));
+        mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "GOT DRAGON BOOSTER!", assetManager.iconBooster, assetManager.booster6Photo, "ALL DRAGONS ARE BOOSTED!!", "Your mana production is boosted by <color=#00FF00>" + value + "</color> for an extra <color=#00FF00>+60 minutes!</color>"));
     }
 
     private void ResetCooldown() {

@@ -86,7 +86,7 @@ public class BuyGemsPanel : MonoBehaviour
 		scrollCanvasTweenHandler.ResetOrigPos();
 		scrollCanvasTweenHandler.SetToOrigPos();
 
-		scrollCanvasTweenHandler.transition = 1;
+		scrollCanvasTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		scrollCanvasTweenHandler.moveDuration = 0.5f;
 		
 		scrollCanvasTweenHandler.SetAlpha(0);

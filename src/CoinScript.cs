@@ -52,7 +52,7 @@ public class CoinScript : MonoBehaviour {
 		// units away on each axis.
 		this.tweenHandler.SetTargetPos(posX + (1 - MathLibrary.Randomize(0, 1) * 2) * MathLibrary.Randomize(CoinScript.MIN_DELTA_X, CoinScript.MAX_DELTA_X), posY + (1 - MathLibrary.Randomize(0, 1) * 2) * MathLibrary.Randomize(CoinScript.MIN_DELTA_Y, CoinScript.MAX_DELTA_Y));
 		this.tweenHandler.moveDuration = 0.5f;
-		this.tweenHandler.transition = 3;
+		this.tweenHandler.transition = TweenHandler.TRANSITION.SMOOTH;
 		this.tweenHandler.onCompleteCallback = this.FadeOut;
 		this.gameObject.SetActive(true);
 	}

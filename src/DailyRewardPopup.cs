@@ -149,7 +149,7 @@ public class DailyRewardPopup : MonoBehaviour
 		rectTransform.offsetMax = new Vector2(0, 0);
 		rectTransform.offsetMin = new Vector2(0, 0);
 
-		this.tweenHandler.transition = 4;
+		this.tweenHandler.transition = TweenHandler.TRANSITION.SMOOTH_DEEPER;
 		this.tweenHandler.SetScale(0, 0, 0);
 		this.tweenHandler.SetTargetScale(1, 1, 1, 0.25f);
 
@@ -165,7 +165,7 @@ public class DailyRewardPopup : MonoBehaviour
 			// only when the tween ends.
 			this.onCloseCallback();
 		}
-		this.tweenHandler.transition = 2;
+		this.tweenHandler.transition = TweenHandler.TRANSITION.QUADRATIC;
 		this.tweenHandler.SetTargetScale(0, 0, 0, 0.25f);
 		this.tweenHandler.onCompleteCallback = this.HideUI;
 	}

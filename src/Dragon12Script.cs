@@ -53,7 +53,7 @@ public class Dragon12Script : MonoBehaviour {
 	private void RunWalkingAnimation() {
 		this.bGoingLeft = !this.bGoingLeft;
 		this.tweenHandler.moveDuration = MathLibrary.Randomize(1, 3);
-		this.tweenHandler.transition = 1;
+		this.tweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		if (this.bGoingLeft) {
 			this.tweenHandler.SetScale(-1, 1, 1);
 			this.tweenHandler.SetTargetPos(this.origX - WANDER_AREA, this.origY);

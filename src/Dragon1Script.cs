@@ -72,7 +72,7 @@ public class Dragon1Script : MonoBehaviour {
 		this.bFlying = true;
 		this.bGoingLeft = !this.bGoingLeft;
 		this.tweenHandler.moveDuration = MathLibrary.Randomize(3, 5);
-		this.tweenHandler.transition = 1;
+		this.tweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		if (this.bGoingLeft) {
 			// The scale sign is opposite to Dragon12's, which suggests this sprite faces the other
 			// way by default.

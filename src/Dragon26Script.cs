@@ -46,7 +46,7 @@ public class Dragon26Script : MonoBehaviour {
 	private void RunWalkingAnimation() {
 		this.bGoingLeft = !this.bGoingLeft;
 		this.tweenHandler.moveDuration = MathLibrary.Randomize(2, 4);
-		this.tweenHandler.transition = 1;
+		this.tweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		if (this.bGoingLeft) {
 			this.tweenHandler.SetScale(-1, 1, 1);
 			this.tweenHandler.SetTargetPos(this.origX - MathLibrary.Randomize(0, WANDER_AREA), this.origY);

@@ -154,7 +154,7 @@ public class DragonDB {
             case 2: return 50000000000000.0;
             case 3: return 25000000000000000000000.0;
         }
-        return 2147483647;
+        return int.MaxValue;
     }
 
     /// <summary>
@@ -262,8 +262,8 @@ public class DragonData {
     public double GetCost(int level) {
         double result = GetCostValue(baseCost, costGrowthPow, costGrowthFlat, level + 1);
         //Studies that affect the cost of the dragon
-        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(6, elementType));
-        result *= TechData.GetMultiplicativeBonus(3005);
+        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_DISCOUNT, elementType));
+        result *= TechData.GetMultiplicativeBonus(TechData.TECH_TYPE_DISCOUNT_ALL);
         return result;
     }
 
@@ -276,8 +276,8 @@ public class DragonData {
         for(int i=0; i<purchaseMultiplier; i++)
             result = result + GetCostValue(baseCost, costGrowthPow, costGrowthFlat, level + 1 + i);
         //Studies that affect the cost of the dragon
-        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(6, elementType));
-        result *= TechData.GetMultiplicativeBonus(3005);
+        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_DISCOUNT, elementType));
+        result *= TechData.GetMultiplicativeBonus(TechData.TECH_TYPE_DISCOUNT_ALL);
         return result;
     }
 
@@ -285,10 +285,10 @@ public class DragonData {
     public double GetCoinsPerMinute(int level) {
         double result = GetLevelValue(baseCoinsPerMinute, coinsPerMinuteGrowthFlat, level);
         //Studies that affect the generation of coins per minute
-        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(1, elementType));
-        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(3, elementType));
-        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(11, elementType));
-        result *= TechData.GetMultiplicativeBonus(5);
+        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_CPS_PLUS_1, elementType));
+        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_CPS_PLUS_2, elementType));
+        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_CPS_PLUS_3, elementType));
+        result *= TechData.GetMultiplicativeBonus(TechData.TECH_TYPE_CPS_PLUS_ALL);
         return result;
     }
 
@@ -296,8 +296,8 @@ public class DragonData {
     public double GetAttackPower(int level) {
         double result = GetLevelValue(baseAttackPower, attackPowerGrowthFlat, level);
         //Studies that affect the attack power
-        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(8, elementType));
-        result *= TechData.GetMultiplicativeBonus(1005);
+        result *= TechData.GetMultiplicativeBonus(TechData.GetElementTechID(TechData.TECH_TYPE_ATTACK_POWER, elementType));
+        result *= TechData.GetMultiplicativeBonus(TechData.TECH_TYPE_ATTACK_POWER_ALL);
         return result;
     }
 

@@ -170,13 +170,13 @@ public class ExploreScript : MonoBehaviour {
 		availableQuestsScrollRect.gameObject.SetActive(false);
 		currentListScrollRect.normalizedPosition = new Vector2(0,1);
 		
-		currentListInstructionsObjTweenHandler.transition = 1;
+		currentListInstructionsObjTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		currentListInstructionsObjTweenHandler.moveDuration = 0.25f;
 		currentListInstructionsObjTweenHandler.SetToOrigPos();
 		currentListInstructionsObjTweenHandler.DisplacePos(0f, 400f);
 		currentListInstructionsObjTweenHandler.GoToOrigPos();
 		
-		currentListCanvasTweenHandler.transition = 1;
+		currentListCanvasTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		currentListCanvasTweenHandler.SetAlpha(0);
 		currentListCanvasTweenHandler.SetTargetAlpha(1, 0.25f);
 		currentListCanvasTweenHandler.SetDelay(0.5f);
@@ -202,13 +202,13 @@ public class ExploreScript : MonoBehaviour {
 		availableQuestsScrollRect.gameObject.SetActive(true);
 		availableQuestsScrollRect.normalizedPosition = new Vector2(0,1);
 		
-		availableQuestsInstructionsTweenHandler.transition = 1;
+		availableQuestsInstructionsTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		availableQuestsInstructionsTweenHandler.moveDuration = 0.25f;
 		availableQuestsInstructionsTweenHandler.SetToOrigPos();
 		availableQuestsInstructionsTweenHandler.DisplacePos(0f, 400f);
 		availableQuestsInstructionsTweenHandler.GoToOrigPos();
 		
-		availableQuestsCanvasTweenHandler.transition = 1;
+		availableQuestsCanvasTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		availableQuestsCanvasTweenHandler.SetAlpha(0);
 		availableQuestsCanvasTweenHandler.SetTargetAlpha(1, 0.25f);
 		availableQuestsCanvasTweenHandler.SetDelay(0.5f);
@@ -439,7 +439,7 @@ public class ExploreScript : MonoBehaviour {
 			
 			//Not Enough Energy
 			var notificationPopup = MainThread.MakeNotificationPopup(
-				0, 
+				BasicPopupScript.NOTIFICATION_TYPE.WARNING, 
 				"NOT ENOUGH ENERGY!", 
 				assets.iconEnergy, 
 				assets.failQuestPhoto,
@@ -510,7 +510,7 @@ public class ExploreScript : MonoBehaviour {
 			
 			var assets = AssetManager.GetInstance();
 			var notificationPopup = MainThread.MakeNotificationPopup(
-				0, 
+				BasicPopupScript.NOTIFICATION_TYPE.WARNING, 
 				"QUEST FAILED!", 
 				assets.iconMonsterPower, 
 				assets.failQuestPhoto,

@@ -82,7 +82,7 @@ public class FlyingOfferScript : MonoBehaviour {
 		// right.
 		body.transform.localScale = ( startX < 0 ? FACING_RIGHT : FACING_LEFT);
 		
-		tweenHandler.transition = 1;
+		tweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		tweenHandler.SetAlpha(1.0f);
 		tweenHandler.SetScale(1.0f, 1.0f, 1.0f);
 		tweenHandler.SetPos(startX, startY);
@@ -287,7 +287,7 @@ public class FlyingOfferScript : MonoBehaviour {
 		case REWARD_2_GEMS:
 			mainThread.AddGems(2);
 			
-			mainThread.AddNotification(new NotificationData(2, "GOT FREE GEMS!", 
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "GOT FREE GEMS!", 
 			                                                assetManager.iconGems, assetManager.freeRubyPhoto, "GAINED 2 RED GEMS!!", "You found some goodies inside the treasure box!"));
 			
 
@@ -295,35 +295,35 @@ public class FlyingOfferScript : MonoBehaviour {
 		case REWARD_5_GEMS:
 			mainThread.AddGems(5);
 
-			mainThread.AddNotification(new NotificationData(2, "GOT FREE GEMS!", 
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "GOT FREE GEMS!", 
 			                                                assetManager.iconGems, assetManager.freeRubyPhoto, "GAINED 5 RED GEMS!!", "You found some goodies inside the treasure box!"));
 
 			break;
 		case REWARD_10_GEMS:
 			mainThread.AddGems(10);
 
-			mainThread.AddNotification(new NotificationData(2, "GOT FREE GEMS!", 
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "GOT FREE GEMS!", 
 			                                                assetManager.iconGems, assetManager.freeRubyPhoto, "GAINED 10 RED GEMS!!", "You found some goodies inside the treasure box!"));
 
 			break;
 		case REWARD_5_ENERGY:
 			mainThread.AddEnergy(5);
 
-			mainThread.AddNotification(new NotificationData(2, "FOUND ENERGY!", 
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "FOUND ENERGY!", 
 			                                                assetManager.iconEnergy, assetManager.energyPhoto, "GAINED 5 ENERGY!!", "You found some goodies inside the treasure box!"));
 			
 			break;
 		case REWARD_10_ENERGY:
 			mainThread.AddEnergy(10);
 
-			mainThread.AddNotification(new NotificationData(2, "FOUND ENERGY!", 
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "FOUND ENERGY!", 
 			                                                assetManager.iconEnergy, assetManager.energyPhoto, "GAINED 10 ENERGY!!", "You found some goodies inside the treasure box!"));
 			
 			break;
 		case REWARD_20_ENERGY:
 			mainThread.AddEnergy(20);
 
-			mainThread.AddNotification(new NotificationData(2, "FOUND ENERGY!", 
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "FOUND ENERGY!", 
 			                                                assetManager.iconEnergy, assetManager.energyPhoto, "GAINED 20 ENERGY!!", "You found some goodies inside the treasure box!"));
 			
 			break;

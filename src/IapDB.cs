@@ -16,13 +16,13 @@ public class IapDB
     /// </summary>
     public IapDB()
     {
-        DATABASE.Add(1, "com.ixdebex.dragonkeepers.gems70");
-        DATABASE.Add(2, "com.ixdebex.dragonkeepers.gems200");
-        DATABASE.Add(3, "com.ixdebex.dragonkeepers.gems440");
-        DATABASE.Add(4, "com.ixdebex.dragonkeepers.gems1000");
-        DATABASE.Add(5, "com.ixdebex.dragonkeepers.gems2700");
-        DATABASE.Add(6, "com.ixdebex.dragonkeepers.gems6000");
-        DATABASE.Add(7, "com.ixdebex.dragonkeepers.promo1000");
+        DATABASE.Add(IapData.ITEM_GEMS_70, "com.ixdebex.dragonkeepers.gems70");
+        DATABASE.Add(IapData.ITEM_GEMS_200, "com.ixdebex.dragonkeepers.gems200");
+        DATABASE.Add(IapData.ITEM_GEMS_440, "com.ixdebex.dragonkeepers.gems440");
+        DATABASE.Add(IapData.ITEM_GEMS_1000, "com.ixdebex.dragonkeepers.gems1000");
+        DATABASE.Add(IapData.ITEM_GEMS_2700, "com.ixdebex.dragonkeepers.gems2700");
+        DATABASE.Add(IapData.ITEM_GEMS_6000, "com.ixdebex.dragonkeepers.gems6000");
+        DATABASE.Add(IapData.ITEM_GEMS_1000_SALE, "com.ixdebex.dragonkeepers.promo1000");
     }
 
     private Dictionary<int, string> DATABASE = new Dictionary<int, string>();

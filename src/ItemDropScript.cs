@@ -53,7 +53,7 @@ public class ItemDropScript : MonoBehaviour {
 		
 		tweenHandler.moveDuration = 0.5f;
 		
-		tweenHandler.transition = 2;
+		tweenHandler.transition = TweenHandler.TRANSITION.QUADRATIC;
 		tweenHandler.onCompleteCallback = FadeOut;
 		
 		gameObject.SetActive(true);

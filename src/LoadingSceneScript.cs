@@ -19,7 +19,7 @@ public class LoadingSceneScript : MonoBehaviour
 
     private void Start()
     {
-        versionText.text = "Ver. 1.0.23";
+        versionText.text = "Ver. " + MainThread.VERSION;
         GooglePlayGames.PlayGamesPlatform.Activate();
 
         // Initialize is delayed 3 seconds after activating Play Games before sign-in starts.

@@ -24,16 +24,16 @@ public class LootDB {
 	private Dictionary<int, Dictionary<int, List<int>>> LOOT_RARITIES = new Dictionary<int, Dictionary<int, List<int>>>();
 
 	/// <summary>
-	/// Each drop chance is written as a count over 1e5f. For example, 8000.0f/1e5f is 0.08,
+	/// Each base bonus is written as a count over 1e5f. For example, 8000.0f/1e5f is 0.08,
 	/// 25e3f/1e5f is 0.25 and 1e6f/1e5f is 10. Dictionary.Add throws ArgumentException on a
 	/// repeated loot ID, so each ID here must be unique.
 	/// </summary>
 	public LootDB() {
-		// Arguments are name, description, rarity, type, a small integer, drop chance and owning
+		// Arguments are name, description, rarity, type, loot power, base bonus and owning
 		// dragon ID, in that order. The owning dragon ID is what InitLootRarities groups on.
-		this.DATABASE.Add(001, new LootData("Cute Collar", "It's small, " +
-			"and fits perfectly around a small dragon's neck.", 0,
-			5, 2, 8000.0f/1e5f, 1));
+		this.DATABASE.Add(1, new LootData("Cute Collar", "It's small, " +
+			"and fits perfectly around a small dragon's neck.", LootData.RARITY_COMMON,
+			LootData.TYPE_WEAR, 2, 8000.0f/1e5f, 1));
 		DATABASE.Add(1001, new LootData("Green Apples", "Earth dragons " +
 			"love to snack on fresh, crispy fruits!", LootData.RARITY_UNCOMMON,
 			LootData.TYPE_FOOD, 1, 1e6f/1e5f, 1));
@@ -46,7 +46,7 @@ public class LootDB {
 
 		// Basic Dragon
 		DATABASE.Add(2, new LootData("Truffles", "A rare delicacy for dragons " +
-			"with exquisite tastes!", 0, LootData.TYPE_FOOD,
+			"with exquisite tastes!", LootData.RARITY_COMMON, LootData.TYPE_FOOD,
 			2, 5e3f/1e5f, 2));
 		DATABASE.Add(1002, new LootData("Gust of Wind", "A spell to conjure " +
 			"up a strong breeze!", LootData.RARITY_UNCOMMON, LootData.TYPE_SPELL,
@@ -60,7 +60,7 @@ public class LootDB {
 
 		// Twin Drake
 		DATABASE.Add(3, new LootData("Twin Popsicle", "Two frozen popsicles " +
-			"stuck to each other in the middle.", 0,
+			"stuck to each other in the middle.", LootData.RARITY_COMMON,
 			LootData.TYPE_FOOD, 1, 12e5f/1e5f, 3));
 		DATABASE.Add(1003, new LootData("Double Bunk Bed", "Twin Dragon " +
 			"just likes this bed because it's conjoined together.",
@@ -76,11 +76,11 @@ public class LootDB {
 
 		// Thumper Drake
 		DATABASE.Add(4, new LootData("Headband", "Keeps the hair off your eyes "
-			+ "when jogging.", 0, 5,
+			+ "when jogging.", LootData.RARITY_COMMON, LootData.TYPE_WEAR,
 			2, 5e3f/1e5f, 4));
 		DATABASE.Add(1004, new LootData("New Sneakers", "Thumper Drake always "
 			+ "needs a new pair every month!", LootData.RARITY_UNCOMMON,
-			5, 2,
+			LootData.TYPE_WEAR, 2,
 			12e3f/1e5f, 4));
 		DATABASE.Add(2004, new LootData("Ice Shard", "A spell to conjure up a "
 			+ "sharp icicle!", LootData.RARITY_RARE, LootData.TYPE_SPELL,
@@ -91,7 +91,7 @@ public class LootDB {
 
 		// Earth Drake
 		DATABASE.Add(5, new LootData("Toothbrush", "Always brush your "
-			+ "teeth after each and every meal!", 0,
+			+ "teeth after each and every meal!", LootData.RARITY_COMMON,
 			LootData.TYPE_TRINKET, 1, 2e6f/1e5f, 5));
 		DATABASE.Add(1005, new LootData("Charm Spell", "Can tame even the "
 			+ "most ferocious of beasts!", LootData.RARITY_UNCOMMON,
@@ -105,7 +105,7 @@ public class LootDB {
 
 		// Crystal Drake
 		DATABASE.Add(6, new LootData("Blizzard Book", "A spellbook that can "
-			+ "conjure up a raging blizzard.", 0,
+			+ "conjure up a raging blizzard.", LootData.RARITY_COMMON,
 			LootData.TYPE_SPELL, 2, 5e3f/1e5f, 6));
 		DATABASE.Add(1006, new LootData("Coldsnap Spell", "This spell will "
 			+ "freeze your opponents in their tracks!", LootData.RARITY_UNCOMMON,
@@ -119,7 +119,7 @@ public class LootDB {
 
 		// Loot Drake
 		DATABASE.Add(7, new LootData("Silver Coins", "A bag full of silver coins. "
-			+ "Worth a small fortune.", 0, LootData.TYPE_TRINKET,
+			+ "Worth a small fortune.", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			1, 25e5f/1e5f, 7));
 		DATABASE.Add(1007, new LootData("Silver Fork", "A fork made of silver for "
 			+ "dragons with proper etiquette!", LootData.RARITY_UNCOMMON, LootData.TYPE_TRINKET,
@@ -133,7 +133,7 @@ public class LootDB {
 
 		// Rust Drake
 		DATABASE.Add(8, new LootData("Oil Can", "A can full of greasy oil "
-			+ "to help remove rust.", 0, LootData.TYPE_TRINKET,
+			+ "to help remove rust.", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 8));
 		DATABASE.Add(1008, new LootData("Quake Rune", "A rune that bears the "
 			+ "symbol of calamity.", LootData.RARITY_UNCOMMON, LootData.TYPE_RUNE,
@@ -147,21 +147,21 @@ public class LootDB {
 
 		// Magic Drake
 		DATABASE.Add(9, new LootData("Spectacles", "A pair of glasses. "
-			+ "As they grow older, some dragons acquire poor vision.", 0,
-			5, 1, 3e6f/1e5f, 9));
+			+ "As they grow older, some dragons acquire poor vision.", LootData.RARITY_COMMON,
+			LootData.TYPE_WEAR, 1, 3e6f/1e5f, 9));
 		DATABASE.Add(1009, new LootData("Solar Beam", "A spell that "
 			+ "magnifies the sun's rays into a searing beam.", LootData.RARITY_UNCOMMON,
 			LootData.TYPE_SPELL, 2, 1e4f/1e5f, 9));
 		DATABASE.Add(2009, new LootData("Lapiz Necklace", "A beautiful, "
 			+ "ornate necklace embellished with a Lapiz Lazuli.", LootData.RARITY_RARE,
-			5, 3, 2e4f/1e5f, 9));
+			LootData.TYPE_WEAR, 3, 2e4f/1e5f, 9));
 		DATABASE.Add(3009, new LootData("Book of Blazes", "A spellbook that "
 			+ "can conjure up roaring flames!", LootData.RARITY_SPECIAL,
 			LootData.TYPE_SPELL, 3, 1e4f/1e5f, 9));
 
 		// Ruby Drake
 		DATABASE.Add(10, new LootData("Ruby Fragment", "Small shards "
-			+ "of rubies. They sparkle and glisten in the sun.", 0,
+			+ "of rubies. They sparkle and glisten in the sun.", LootData.RARITY_COMMON,
 			LootData.TYPE_TRINKET, 2, 5e3f/1e5f, 10));
 		DATABASE.Add(1010, new LootData("Red Tomatoes", "Is it a fruit or is it "
 			+ "a vegetable? Either way, it's delicious~", LootData.RARITY_UNCOMMON,
@@ -175,21 +175,21 @@ public class LootDB {
 
 		// Rock Drake
 		DATABASE.Add(11, new LootData("Rune of Life", "A rune that protects " +
-			"the owner from nasty diseases.", 0,
+			"the owner from nasty diseases.", LootData.RARITY_COMMON,
 			LootData.TYPE_RUNE, 2, 5e3f/1e5f, 11));
 		DATABASE.Add(1011, new LootData("Harden Spell", "A spell to increase " +
 			"your natural defenses!", LootData.RARITY_UNCOMMON, LootData.TYPE_SPELL,
 			3, 5e3f/1e5f, 11));
 		DATABASE.Add(2011, new LootData("Rock Hat", "A hat made out of a rock. " +
 			"Only Dragon Golem likes wearing this.", LootData.RARITY_RARE,
-			5, 2, 1e4f/1e5f, 11));
+			LootData.TYPE_WEAR, 2, 1e4f/1e5f, 11));
 		DATABASE.Add(3011, new LootData("Enrage Spell", "A spell that causes " +
 			"the victim to go berserk.", LootData.RARITY_SPECIAL,
 			LootData.TYPE_SPELL, 2, 25e3f/1e5f, 11));
 
 		// Lush Drake
 		DATABASE.Add(12, new LootData("Growth Spell", "Casts a spell to "
-			+ "make plants grow instantly.", 0,
+			+ "make plants grow instantly.", LootData.RARITY_COMMON,
 			LootData.TYPE_SPELL, 2, 1e4f/1e5f, 12));
 		DATABASE.Add(1012, new LootData("Green Shovel", "A shovel for a "
 			+ "dragon with a green thumb!", LootData.RARITY_UNCOMMON,
@@ -203,7 +203,7 @@ public class LootDB {
 
 		// Magic Earth Drake
 		DATABASE.Add(5001, new LootData("Diamond Drill", "A drill coated " +
-			"with a diamond tip.", 0, LootData.TYPE_TRINKET,
+			"with a diamond tip.", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 8e3f/1e5f, 13));
 		DATABASE.Add(6001, new LootData("Calcium Tablets", "It is important " +
 			"to have strong, healthy bones.", LootData.RARITY_UNCOMMON,
@@ -218,7 +218,7 @@ public class LootDB {
 		// Tri Drake
 		DATABASE.Add(5002, new LootData("Horn Polish", "A bottle "
 			+ "of strong nail polish used for dragon horns.",
-			0, LootData.TYPE_TRINKET,
+			LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 14));
 		DATABASE.Add(6002, new LootData("Rune of Prism", "Trinity symbol "
 			+ "that symbolizes unity.", LootData.RARITY_UNCOMMON,
@@ -233,14 +233,14 @@ public class LootDB {
 
 		// Shadow Drake
 		DATABASE.Add(5003, new LootData("Nightmare Rune", "A rune that eats "
-			+ "bad dreams and nightmares.", 0, LootData.TYPE_RUNE,
+			+ "bad dreams and nightmares.", LootData.RARITY_COMMON, LootData.TYPE_RUNE,
 			1, 24e5f/1e5f, 15));
 		DATABASE.Add(6003, new LootData("Blackberries", "Edible fruit that "
 			+ "you can add as stuffing in pies.", LootData.RARITY_UNCOMMON,
 			LootData.TYPE_FOOD, 2, 1e4f/1e5f, 15));
 		DATABASE.Add(7003, new LootData("Night Goggles", "Using it, you can "
 			+ "see and move properly in the dark.", LootData.RARITY_RARE,
-			5, 1, 4e6f/1e5f, 15));
+			LootData.TYPE_WEAR, 1, 4e6f/1e5f, 15));
 		DATABASE.Add(8003, new LootData("Dark Whisper", "A spell that allows "
 			+ "you to communicate over long distances.", LootData.RARITY_SPECIAL,
 			LootData.TYPE_SPELL, 3, 1e4f/1e5f, 15));
@@ -248,7 +248,7 @@ public class LootDB {
 		// Golem Drake
 		DATABASE.Add(5004, new LootData("Pebble Popcorn", "A popcorn-like "
 			+ "snack made of tiny stone pebbles for dragons who eat rocks.",
-			0, LootData.TYPE_FOOD,
+			LootData.RARITY_COMMON, LootData.TYPE_FOOD,
 			2, 5e3f/1e5f, 16));
 		DATABASE.Add(6004, new LootData("Rock Salad", "Most earth dragons "
 			+ "like to snack on a variety of rock and minerals.",
@@ -263,7 +263,7 @@ public class LootDB {
 
 		// Mud Drake
 		DATABASE.Add(5005, new LootData("Mudslide Spell", "A spell that conjures "
-			+ "up a torrent of mud.", 0, LootData.TYPE_SPELL,
+			+ "up a torrent of mud.", LootData.RARITY_COMMON, LootData.TYPE_SPELL,
 			1, 4e6f/1e5f, 17));
 		DATABASE.Add(6005, new LootData("Clay Pot", "An ornate, reddish-brown "
 			+ "pot made of hardened clay.", LootData.RARITY_UNCOMMON,
@@ -277,7 +277,7 @@ public class LootDB {
 
 		// Lava Drake
 		DATABASE.Add(5006, new LootData("Rune of Embers", "A rune that creates "
-			+ "sparks used to start a fire.", 0,
+			+ "sparks used to start a fire.", LootData.RARITY_COMMON,
 			LootData.TYPE_RUNE, 2, 5e3f/1e5f, 18));
 		DATABASE.Add(6006, new LootData("Lava Cauldron", "A large pot filled "
 			+ "with hot, molten lava.", LootData.RARITY_UNCOMMON,
@@ -292,7 +292,7 @@ public class LootDB {
 		// Dino Drake
 		DATABASE.Add(5007, new LootData("Lizard Stew", "A warm pot full of "
 			+ "delicious stew. A reptilian tail seems to be sticking out on the "
-			+ "surface.", 0, LootData.TYPE_FOOD,
+			+ "surface.", LootData.RARITY_COMMON, LootData.TYPE_FOOD,
 			1, 5e6f/1e5f, 19));
 		DATABASE.Add(6007, new LootData("Spell of Remedy", "Cast a spell to "
 			+ "neutralize most venoms like snake bites and bee stings!", LootData.RARITY_UNCOMMON,
@@ -308,7 +308,7 @@ public class LootDB {
 
 		// Gummy Drake
 		DATABASE.Add(5008, new LootData("Gummy Bears", "A chewable confectionary. "
-			+ "It notably has zero calories!", 0, LootData.TYPE_FOOD,
+			+ "It notably has zero calories!", LootData.RARITY_COMMON, LootData.TYPE_FOOD,
 			2, 5e3f/1e5f, 20));
 		DATABASE.Add(6008, new LootData("Strawberry Sundae", "Sweet and served cold. "
 			+ "A vanilla sundae topped with sweet, strawberry syrup!", LootData.RARITY_UNCOMMON,
@@ -323,22 +323,22 @@ public class LootDB {
 
 		// Emerald Drake
 		DATABASE.Add(5009, new LootData("Emerald Splash", "A spell that attacks "
-			+ "the enemy with a deluge of viscous, emerald-green liquid.", 0,
+			+ "the enemy with a deluge of viscous, emerald-green liquid.", LootData.RARITY_COMMON,
 			LootData.TYPE_SPELL, 1, 6e6f/1e5f, 21));
 		DATABASE.Add(6009, new LootData("Viridian Brooch", "This brooch has several tiny "
 			+ "emeralds, giving it a bright green luster.", LootData.RARITY_UNCOMMON,
-			5, 2, 1e4f/1e5f, 21));
+			LootData.TYPE_WEAR, 2, 1e4f/1e5f, 21));
 		DATABASE.Add(7009, new LootData("Rune of Fervor", "Symbolizes passion "
 			+ "and excitement. Helps get things done when you feel distracted at work.",
 			LootData.RARITY_RARE, LootData.TYPE_RUNE, 3,
 			2e4f/1e5f, 21));
 		DATABASE.Add(8009, new LootData("Green Witch Hat", "A dark-green, velvety "
 			+ "pointed hat often used by witches and warlocks.", LootData.RARITY_SPECIAL,
-			5, 3, 1e4f/1e5f, 21));
+			LootData.TYPE_WEAR, 3, 1e4f/1e5f, 21));
 
 		// Ruby Drake
 		DATABASE.Add(5010, new LootData("Apple Pie", "Thin crusted apple pie. Be "
-			+ "careful as it is still hot!", 0, LootData.TYPE_FOOD,
+			+ "careful as it is still hot!", LootData.RARITY_COMMON, LootData.TYPE_FOOD,
 			2, 5e3f/1e5f, 22));
 		DATABASE.Add(6010, new LootData("Ruby Laser", "A spell that amplifies light "
 			+ "into a hot beam capable of melting boulders.", LootData.RARITY_UNCOMMON,
@@ -348,17 +348,17 @@ public class LootDB {
 			2, 1e4f/1e5f, 22));
 		DATABASE.Add(8010, new LootData("Lunar Hairpin", "This lucky hairpin is "
 			+ "adorned with a moon and star that can light up the dark.", LootData.RARITY_SPECIAL,
-			5, 2, 25e3f/1e5f, 22));
+			LootData.TYPE_WEAR, 2, 25e3f/1e5f, 22));
 
 		// Rock and Roll Drake
 		DATABASE.Add(5011, new LootData("Electric Guitar", "Used by performers in "
-			+ "rock and roll band!", 0, LootData.TYPE_TRINKET,
+			+ "rock and roll band!", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 23));
 		DATABASE.Add(6011, new LootData("Rune of Harmony", "Symbolizes harmony among "
 			+ "dragons, as well as in music.", LootData.RARITY_UNCOMMON, LootData.TYPE_RUNE,
 			3, 1e4f/1e5f, 23));
 		DATABASE.Add(7011, new LootData("Amethyst Collar", "A dragon collar adorned "
-			+ "with a large, amethyst jewel.", LootData.RARITY_RARE, 5,
+			+ "with a large, amethyst jewel.", LootData.RARITY_RARE, LootData.TYPE_WEAR,
 			2, 25e3f/1e5f, 23));
 		DATABASE.Add(8011, new LootData("Ballad of Dragons", "A song-spell that only "
 			+ "dragons can sing. It can be used to charm or confuse evil monsters.",
@@ -367,7 +367,7 @@ public class LootDB {
 
 		// Snow Drake
 		DATABASE.Add(5012, new LootData("Snow Cone", "A cone filled with shredded "
-			+ "ice and comes in different fruity flavors.", 0,
+			+ "ice and comes in different fruity flavors.", LootData.RARITY_COMMON,
 			LootData.TYPE_FOOD, 2, 1e4f/1e5f, 24));
 		DATABASE.Add(6012, new LootData("Crystal Crush", "This spell summons a "
 			+ "large crystal to crush your enemies.", LootData.RARITY_UNCOMMON,
@@ -382,7 +382,7 @@ public class LootDB {
 
 		// Moon Drake
 		this.DATABASE.Add(10001, new LootData("Moon Rock", "A rock that came "
-			+ "from the moon. It floats on water.", 0,
+			+ "from the moon. It floats on water.", LootData.RARITY_COMMON,
 			LootData.TYPE_TRINKET, 2, 8000.0f/1e5f, 25));
 		DATABASE.Add(11001, new LootData("Rune of Luna", "A rune that "
 			+ "symbolizes the moon.", LootData.RARITY_UNCOMMON,
@@ -396,7 +396,7 @@ public class LootDB {
 
 		// Swamp Drake
 		DATABASE.Add(10002, new LootData("Moss Rock", "A moss covered in soft, "
-			+ "green moss.", 0, LootData.TYPE_TRINKET,
+			+ "green moss.", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 26));
 		DATABASE.Add(11002, new LootData("Rune of Rain", "Farmers hold onto "
 			+ "this rune with a prayer for good rain.", LootData.RARITY_UNCOMMON,
@@ -406,12 +406,12 @@ public class LootDB {
 			LootData.TYPE_SPELL, 2, 2e4f/1e5f, 26));
 		DATABASE.Add(13002, new LootData("Bog Hat", "Handy when you go "
 			+ "fishing or exploring in the swamplands.", LootData.RARITY_SPECIAL,
-			5, 2, 5e4f/1e5f, 26));
+			LootData.TYPE_WEAR, 2, 5e4f/1e5f, 26));
 
 		// Royal Drake
 		DATABASE.Add(10003, new LootData("Jade Crown", "This crown is "
-			+ "encrusted with green, white and red jade.", 0,
-			5, 1, 48e5f/1e5f, 27));
+			+ "encrusted with green, white and red jade.", LootData.RARITY_COMMON,
+			LootData.TYPE_WEAR, 1, 48e5f/1e5f, 27));
 		DATABASE.Add(11003, new LootData("Rune of Warding", "This rune "
 			+ "helps keep its owner safe from harm.", LootData.RARITY_UNCOMMON,
 			LootData.TYPE_RUNE, 2, 1e4f/1e5f, 27));
@@ -426,7 +426,7 @@ public class LootDB {
 
 		// Telescope Drake
 		DATABASE.Add(10004, new LootData("Telescope", "Used to peek and "
-			+ "observe the heavenly bodies.", 0, LootData.TYPE_TRINKET,
+			+ "observe the heavenly bodies.", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 28));
 		DATABASE.Add(11004, new LootData("Rune of the Stars", "A rune held "
 			+ "by many who wish to be explorers.", LootData.RARITY_UNCOMMON, LootData.TYPE_RUNE,
@@ -440,7 +440,7 @@ public class LootDB {
 
 		// Flower Drake
 		DATABASE.Add(10005, new LootData("Row of Planters", "Used for growing "
-			+ "seedlings that eventually grow up to be flowers.", 0,
+			+ "seedlings that eventually grow up to be flowers.", LootData.RARITY_COMMON,
 			LootData.TYPE_TRINKET, 1, 8e6f/1e5f, 29));
 		DATABASE.Add(11005, new LootData("Invigorate", "A spell to revitalize "
 			+ "the weary and tired body.", LootData.RARITY_UNCOMMON, LootData.TYPE_SPELL,
@@ -454,7 +454,7 @@ public class LootDB {
 
 		// Ebony Drake
 		DATABASE.Add(10006, new LootData("Rune of The Night", "A rune that "
-			+ "symbolizes a peaceful night.", 0, LootData.TYPE_RUNE,
+			+ "symbolizes a peaceful night.", LootData.RARITY_COMMON, LootData.TYPE_RUNE,
 			2, 5e3f/1e5f, 30));
 		DATABASE.Add(11006, new LootData("Ebony Staff", "Made from hard, "
 			+ "black ebony. Ornate engravings of dragons decorate its shaft.",
@@ -469,7 +469,7 @@ public class LootDB {
 
 		// Polymorph Drake
 		DATABASE.Add(10007, new LootData("Mystique Charm", "A charm worn by "
-			+ "shapeshifters as to not forget their original forms.", 0,
+			+ "shapeshifters as to not forget their original forms.", LootData.RARITY_COMMON,
 			LootData.TYPE_TRINKET, 1, 5e6f/1e5f, 31));
 		DATABASE.Add(11007, new LootData("Polymorph", "Cast a spell to "
 			+ "change your body into a different creature!", LootData.RARITY_UNCOMMON,
@@ -483,7 +483,7 @@ public class LootDB {
 
 		// Grape Drake
 		DATABASE.Add(10008, new LootData("Elder Grapes", "A magical grape "
-			+ "variety that fairies like to snack on!", 0,
+			+ "variety that fairies like to snack on!", LootData.RARITY_COMMON,
 			LootData.TYPE_FOOD, 2, 5e3f/1e5f, 32));
 		DATABASE.Add(11008, new LootData("Grape Jam", "Fairies taught the dragons "
 			+ "how to make grape jam!", LootData.RARITY_UNCOMMON, LootData.TYPE_FOOD,
@@ -497,7 +497,7 @@ public class LootDB {
 
 		// Feather Drake
 		DATABASE.Add(10009, new LootData("Feathered Quilt", "Great for keeping "
-			+ "you warm all winter long.", 0, LootData.TYPE_TRINKET,
+			+ "you warm all winter long.", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			1, 12e6f/1e5f, 33));
 		DATABASE.Add(11009, new LootData("Chicken Drumsticks", "This is what is "
 			+ "left of the bird where Feather Drake's feathered hat came from. Tasty.",
@@ -508,11 +508,11 @@ public class LootDB {
 			3, 2e4f/1e5f, 33));
 		DATABASE.Add(13009, new LootData("Feathered Cap", "A cap decorated "
 			+ "with colored feathers. Comes in many different colors.", LootData.RARITY_SPECIAL,
-			5, 3, 1e4f/1e5f, 33));
+			LootData.TYPE_WEAR, 3, 1e4f/1e5f, 33));
 
 		// Gel Drake
 		DATABASE.Add(10010, new LootData("Gel Spray", "For Gel Wyrm, it makes "
-			+ "his top even more colorful!", 0, LootData.TYPE_TRINKET,
+			+ "his top even more colorful!", LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 34));
 		DATABASE.Add(11010, new LootData("Rune of Stability", "Keeps things stable. "
 			+ "To help Gel Wyrm's gel hair from going up in flames.", LootData.RARITY_UNCOMMON,
@@ -527,14 +527,14 @@ public class LootDB {
 		// Crescent Drake
 		DATABASE.Add(10011, new LootData("Spot Enhancer", "Some dragons "
 			+ "actually want to keep, and even enchance, their spots and moles!",
-			0, LootData.TYPE_TRINKET,
+			LootData.RARITY_COMMON, LootData.TYPE_TRINKET,
 			2, 5e3f/1e5f, 35));
 		DATABASE.Add(11011, new LootData("Rune of Circles", "The rune symbolizes "
 			+ "the ever constant flow between life and death.", LootData.RARITY_UNCOMMON,
 			LootData.TYPE_RUNE, 3, 1e4f/1e5f, 35));
 		DATABASE.Add(12011, new LootData("Circle of Life", "A hoop that can be "
 			+ "worn like a crown. It has a solitary jewel that symbolizes nature "
-			+ "as one.", LootData.RARITY_RARE, 5,
+			+ "as one.", LootData.RARITY_RARE, LootData.TYPE_WEAR,
 			2, 25e3f/1e5f, 35));
 		DATABASE.Add(13011, new LootData("Cyclone Spell", "A spell that "
 			+ "conjures a devastating hurricane.", LootData.RARITY_SPECIAL,
@@ -543,7 +543,7 @@ public class LootDB {
 		// Shogun Drake
 		DATABASE.Add(10012, new LootData("Vacuum Slash", "An attack performed "
 			+ "by whipping a dragon's tail to project a vaccuum slash.",
-			0, LootData.TYPE_SPELL,
+			LootData.RARITY_COMMON, LootData.TYPE_SPELL,
 			2, 1e4f/1e5f, 36));
 		DATABASE.Add(11012, new LootData("Crescent Storm", "Crescent dragon's "
 			+ "signature spell that summons a flurry of cutting blades.", LootData.RARITY_UNCOMMON,
@@ -553,7 +553,7 @@ public class LootDB {
 			LootData.TYPE_RUNE, 2, 5e4f/1e5f, 36));
 		DATABASE.Add(13012, new LootData("Shogun Helm", "Crescent Dragon loes this "
 			+ "helment because of the moon shaped crescent on its top.", LootData.RARITY_SPECIAL,
-			5, 2, 1e5f/1e5f, 36));
+			LootData.TYPE_WEAR, 2, 1e5f/1e5f, 36));
 		// This must stay last. The indexes are built from DATABASE as it stands at this point, so
 		// any item added after this call is missing from both lookups.
 		InitLootRarities();

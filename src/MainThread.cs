@@ -898,7 +898,7 @@ public class MainThread : MonoBehaviour {
 		AddCoins(coins);
 
 		// Show notification
-		AddNotification (new NotificationData(2, "MANA WAS COLLECTED!", assets.iconMana, assets.freeManaPhoto, timesPassed < 604800? ("OFFLINE FOR "+MainThread.formatLongTime((float)timeDifference)): "YOU WERE OFFLINE FOR A WHILE", "While you were away, your dragons have generated <color=#56C1DCFF>"+MainThread.formatLongCurrency(coins)+" MANA</color>!"));
+		AddNotification (new NotificationData(NotificationData.TYPE_REWARD, "MANA WAS COLLECTED!", assets.iconMana, assets.freeManaPhoto, timesPassed < 604800? ("OFFLINE FOR "+MainThread.formatLongTime((float)timeDifference)): "YOU WERE OFFLINE FOR A WHILE", "While you were away, your dragons have generated <color=#56C1DCFF>"+MainThread.formatLongCurrency(coins)+" MANA</color>!"));
 		
 		// Reset offline counter
 		this.lastOnline = timestampNow;
@@ -979,10 +979,10 @@ public class MainThread : MonoBehaviour {
 		// Energy cap: 30, plus tech 2010, plus the element tech in slot 2 for each of the 4
 		// elements.
 		this.maxEnergy = 30;
-		this.maxEnergy += (int) TechData.GetAdditiveBonus(2010);
+		this.maxEnergy += (int) TechData.GetAdditiveBonus(TechData.TECH_TYPE_ENERGY_PLUS_ALL);
 
 		for (int i = 0; i < 4; i++) {
-			this.maxEnergy += (int) TechData.GetAdditiveBonus(TechData.GetElementTechID(2,i));
+			this.maxEnergy += (int) TechData.GetAdditiveBonus(TechData.GetElementTechID(TechData.TECH_TYPE_ENERGY_PLUS,i));
 		}
 
 		if (bSave) {
@@ -1004,7 +1004,7 @@ public class MainThread : MonoBehaviour {
 	/// </summary>
 	public double GetBoostMultiplier () {
 		double boostMultiplier = 2;
-		boostMultiplier += TechData.GetAdditiveBonus(2005);
+		boostMultiplier += TechData.GetAdditiveBonus(TechData.TECH_TYPE_BOOSTER);
 		return boostMultiplier;
 	}
 
@@ -1560,15 +1560,15 @@ public class MainThread : MonoBehaviour {
 		double attackPower = dragonData.GetAttackPower(level);
 		
 		double summedMultiplier = 1;
-		double multMultiplier = 1;
+		double stuffMultiplier = 1;
 		double summedAdder = 0;
 		double powerMultiplier = 1;
 		for (int i = 0; i < dragonData.stuffIDs.Length; i++) {
 			int stuffID = dragonData.stuffIDs[i];
 			int stuffLevel = GetStuffLevel(stuffID);
 			StuffData stuffData = stuffDB.GetStuffData(stuffID);
-			if (stuffData == null || stuffLevel < 1 || stuffData.stuffType != 1) continue;
-			multMultiplier *= stuffData.GetBonus(stuffLevel);
+			if (stuffData == null || stuffLevel < 1 || stuffData.stuffType != StuffData.STUFF_TYPE_ATTACK_POWER_PERCENT) continue;
+			stuffMultiplier *= stuffData.GetBonus(stuffLevel);
 		}
 		
 		List<int> lootIDs = lootDB.GetLootIDsOf(dragonID);
@@ -1576,8 +1576,8 @@ public class MainThread : MonoBehaviour {
 			int lootID = lootIDs[i];
 			int lootQty = GetLootQuantity(lootID);
 			LootData lootData = lootDB.GetLootData(lootID);
-			if (lootData == null || lootQty < 1 || (lootData.lootPower != 1 && lootData.lootPower != 3)) continue;
-			if (lootData.lootPower == 1) {
+			if (lootData == null || lootQty < 1 || (lootData.lootPower != LootData.POWER_ATTACK_POWER_FLAT && lootData.lootPower != LootData.POWER_ATTACK_POWER_PERCENT)) continue;
+			if (lootData.lootPower == LootData.POWER_ATTACK_POWER_FLAT) {
 				summedAdder += lootData.GetBonus(lootQty);
 			} else {
 				summedMultiplier += lootData.GetBonus(lootQty);
@@ -1588,11 +1588,11 @@ public class MainThread : MonoBehaviour {
 			int trophyID = kvp.Key;
 			int trophyLvl = kvp.Value;
 			TrophyData trophyData = trophyDB.GetTrophyData(trophyID);
-			if (trophyData == null || !trophyData.AffectsElementType(dragonData.elementType) || trophyData.subType != 2) continue;
+			if (trophyData == null || !trophyData.AffectsElementType(dragonData.elementType) || trophyData.subType != TrophyData.SUBTYPE_ATTACK_POWER) continue;
 			powerMultiplier *= trophyData.GetPower(trophyLvl);
 		}
 		
-		return attackPower * multMultiplier * summedMultiplier * powerMultiplier + summedAdder;
+		return attackPower * stuffMultiplier * summedMultiplier * powerMultiplier + summedAdder;
 	}
 
 	/// <summary>
@@ -1613,7 +1613,7 @@ public class MainThread : MonoBehaviour {
 			int stuffID = stoneData.stuffIDs[i];
 			int stuffLevel = GetStuffLevel(stuffID);
 			StuffData stuffData = stuffDB.GetStuffData(stuffID);
-			if (stuffData == null || stuffLevel < 1 || stuffData.stuffType != 2) continue;
+			if (stuffData == null || stuffLevel < 1 || stuffData.stuffType != StuffData.STUFF_TYPE_DRAGON_STONE_TAP_PERCENT) continue;
 			multiplier *= stuffData.GetBonus(stuffLevel);
 		}
 
@@ -1623,9 +1623,9 @@ public class MainThread : MonoBehaviour {
 			if (stoneLevel < perkData.levelReq) continue;
 			if (bCheckNotifications && !IsPerkUnlocked(perkID)) {
 				perksUnlocked.Add(perkID);
-				AddNotification(new NotificationData(3, "NEW PERK UNLOCKED!!", assets.iconPerk, StoneDB.GetStonePhoto(stoneID), perkData.name.ToUpper(), perkData.description));
+				AddNotification(new NotificationData(NotificationData.TYPE_PERK, "NEW PERK UNLOCKED!!", assets.iconPerk, StoneDB.GetStonePhoto(stoneID), perkData.name.ToUpper(), perkData.description));
 			}
-			if (perkData == null || perkData.perkType != 0) continue;
+			if (perkData == null || perkData.perkType != PerkData.TYPE_STONE_TAP_MULTIPLIER) continue;
 			additionalMultiplier *= perkData.multiplier;
 		}
 
@@ -1633,7 +1633,7 @@ public class MainThread : MonoBehaviour {
 			int trophyID = kvp.Key;
 			int trophyLvl = kvp.Value;
 			TrophyData trophyData = trophyDB.GetTrophyData(trophyID);
-			if (trophyData == null || trophyData.type != 0 || trophyData.subType != 0) continue;
+			if (trophyData == null || trophyData.type != TrophyData.TYPE_BOOST_ALL_STONES || trophyData.subType != TrophyData.SUBTYPE_TAP) continue;
 			stoneCoinsMultiplier *= trophyData.GetPower(trophyLvl);
 		}
 		
@@ -1660,7 +1660,7 @@ public class MainThread : MonoBehaviour {
 			int stuffID = dragonData.stuffIDs[i];
 			int stuffLevel = GetStuffLevel(stuffID);
 			StuffData stuffData = stuffDB.GetStuffData(stuffID);
-			if (stuffData == null || stuffLevel < 1 || stuffData.stuffType != 0) continue;
+			if (stuffData == null || stuffLevel < 1 || stuffData.stuffType != StuffData.STUFF_TYPE_CPS_PERCENT) continue;
 			stuffMultiplier *= stuffData.GetBonus(GetStuffLevel(stuffID));
 		}
 		
@@ -1670,9 +1670,9 @@ public class MainThread : MonoBehaviour {
 			if (perkData == null || dragonLevel < perkData.levelReq) continue;
 			if (bCheckNotifications && !IsPerkUnlocked(perkID)) {
 				perksUnlocked.Add(perkID);
-				AddNotification(new NotificationData(3, "NEW PERK UNLOCKED!!", assets.iconPerk, DragonDB.GetDragonPhoto(dragonID), perkData.name.ToUpper(), perkData.description));
+				AddNotification(new NotificationData(NotificationData.TYPE_PERK, "NEW PERK UNLOCKED!!", assets.iconPerk, DragonDB.GetDragonPhoto(dragonID), perkData.name.ToUpper(), perkData.description));
 			}
-			if (perkData.perkType != 1) continue;
+			if (perkData.perkType != PerkData.TYPE_DRAGON_CPS_MULTIPLIER) continue;
 			additionalMultiplier *= perkData.multiplier;
 		}
 		
@@ -1681,8 +1681,8 @@ public class MainThread : MonoBehaviour {
 			int lootID = lootIDs[i];
 			int lootQty = GetLootQuantity(lootID);
 			LootData lootData = lootDB.GetLootData(lootID);
-			if (lootData == null || lootQty < 1 || (lootData.lootPower != 0 && lootData.lootPower != 2)) continue;
-			if (lootData.lootPower == 0) {
+			if (lootData == null || lootQty < 1 || (lootData.lootPower != LootData.POWER_CPS_FLAT && lootData.lootPower != LootData.POWER_CPS_PERCENT)) continue;
+			if (lootData.lootPower == LootData.POWER_CPS_FLAT) {
 				summedAdder += lootData.GetBonus(lootQty);
 			} else {
 				summedMultiplier += lootData.GetBonus(lootQty);
@@ -1693,7 +1693,7 @@ public class MainThread : MonoBehaviour {
 			int trophyID = kvp.Key;
 			int trophyLvl = kvp.Value;
 			TrophyData trophyData = trophyDB.GetTrophyData(trophyID);
-			if (trophyData == null || !trophyData.AffectsElementType(dragonData.elementType) || trophyData.subType != 1) continue;
+			if (trophyData == null || !trophyData.AffectsElementType(dragonData.elementType) || trophyData.subType != TrophyData.SUBTYPE_CPS) continue;
 			effectMultiplier *= trophyData.GetPower(trophyLvl);
 		}
 		
@@ -1824,18 +1824,18 @@ public class MainThread : MonoBehaviour {
 	}
 
 	public void ShowPurchaseSuccessNotification () {
-		BasicPopupScript popupScript = MakeNotificationPopup(2, "PURCHASE COMPLETE!", assets.iconGems, assets.freeRubyPhoto, "THANK YOU VERY MUCH!!", "Your purchase will be added to your account shortly.");
+		BasicPopupScript popupScript = MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.SUCCESS, "PURCHASE COMPLETE!", assets.iconGems, assets.freeRubyPhoto, "THANK YOU VERY MUCH!!", "Your purchase will be added to your account shortly.");
 		popupScript.transform.SetParent(purchaseContainer.gameObject.transform);
 		popupScript.gameObject.SetActive(true);
 		popupScript.Show(null, null);
 	}
 
 	/// <summary>
-	/// Error code 5 is not shown to the player.
+	/// A cancelled purchase is not shown to the player.
 	/// </summary>
 	public void ShowPurchaseFailNotification (int errorCode, string errorDesc) {
-		if (errorCode == 5) return;
-		BasicPopupScript popupScript = MakeNotificationPopup(0, "PURCHASE FAILED", assets.iconGems, assets.freeRubyPhoto, "ENCOUNTERED ERROR #" + errorCode, errorDesc);
+		if (errorCode == PurchaseManager.ERROR_PURCHASE_CANCELLED) return;
+		BasicPopupScript popupScript = MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.WARNING, "PURCHASE FAILED", assets.iconGems, assets.freeRubyPhoto, "ENCOUNTERED ERROR #" + errorCode, errorDesc);
 		popupScript.transform.SetParent(purchaseContainer.gameObject.transform);
 		popupScript.gameObject.SetActive(true);
 		popupScript.Show(null, null);
@@ -1953,7 +1953,7 @@ public class MainThread : MonoBehaviour {
 	/// Tech 3010 shown as a percentage. For example, a multiplier of 1.25 shows as 25.
 	/// </summary>
 	public double GetTechMedalBonus () {
-		return 100 * (TechData.GetMultiplicativeBonus(3010) - 1);
+		return 100 * (TechData.GetMultiplicativeBonus(TechData.TECH_TYPE_MEDAL_PLUS) - 1);
 	}
 
 	/// <summary>
@@ -1962,7 +1962,7 @@ public class MainThread : MonoBehaviour {
 	/// </summary>
 	public double GetTechMedalBonusMedals () {
 		double subtotal = this.GetTotalDragonsMedalBonus() + GetTotalStoneLevelsMedalBonus() + GetTotalDragonLevelsMedalBonus() + GetQuestsCompletedMedalBonus();
-		subtotal *= TechData.GetMultiplicativeBonus(3010) - 1;
+		subtotal *= TechData.GetMultiplicativeBonus(TechData.TECH_TYPE_MEDAL_PLUS) - 1;
 		return Math.Ceiling(subtotal);
 	}
 
@@ -2078,8 +2078,8 @@ public class MainThread : MonoBehaviour {
 	/// </summary>
 	public static BasicPopupScript MakeNotificationPopup (int notificationType, string title, Sprite titleIcon, Sprite portrait, string subTitle, string desc) {
 		MainThread mainThread = MainThread.GetInstance();
-		if (!mainThread.bShowPerksUnlockedNotifications && notificationType == 3) return null;
-		if (!mainThread.bShowPerksUnlockedNotifications && notificationType == 4) return null;
+		if (!mainThread.bShowPerksUnlockedNotifications && notificationType == NotificationData.TYPE_PERK) return null;
+		if (!mainThread.bShowPerksUnlockedNotifications && notificationType == NotificationData.TYPE_NEW_UNIT_UNLOCKED) return null;
 
 		BasicPopupScript popup = BasicPopupScript.GetInstance();
 		popup.SetData(notificationType, title, titleIcon, portrait, subTitle, desc);

@@ -74,7 +74,7 @@ public class Monster1Script : MonoBehaviour {
 		
 		container.gameObject.transform.localScale = ( startX < 0 ? FACING_RIGHT : FACING_LEFT);
 		
-		tweenHandler.transition = 1;
+		tweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		tweenHandler.SetAlpha(0.0f);
 		tweenHandler.SetTargetAlpha(1.0f, 2);
 		tweenHandler.SetScale(1.0f, 1.0f, 1.0f);

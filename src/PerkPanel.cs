@@ -64,23 +64,23 @@ public class PerkPanel : MonoBehaviour {
 
             // Dropdown index 0 maps to room 1; ResetPerkList adds 1 to the index to get the room
             // ID.
-            areaNamesDropdown.AddItem(0, "<color=#00FFFF>" + DragonDB.GetRoomName(1) + "</color> Area", true);
+            areaNamesDropdown.AddItem(0, "<color=#00FFFF>" + DragonDB.GetRoomName(DragonData.CHORIBA) + "</color> Area", true);
 
 
             // ADD ROOM 2 IF UNLOCKED
-            if (mainThread.IsRoomUnlocked(2)) areaNamesDropdown.AddItem(1, "<color=#00FFFF>" + DragonDB.GetRoomName(2) + "</color> Area", true);
+            if (mainThread.IsRoomUnlocked(DragonData.DRUM)) areaNamesDropdown.AddItem(1, "<color=#00FFFF>" + DragonDB.GetRoomName(DragonData.DRUM) + "</color> Area", true);
             else areaNamesDropdown.AddItem(1,"<color=#666666>?????</color>", true);
 
             // ADD ROOM 3 IF UNLOCKED
-            if (mainThread.IsRoomUnlocked(3)) areaNamesDropdown.AddItem(2, "<color=#00FFFF>" + DragonDB.GetRoomName(3) + "</color> Area", true);
+            if (mainThread.IsRoomUnlocked(DragonData.VINDALUKE)) areaNamesDropdown.AddItem(2, "<color=#00FFFF>" + DragonDB.GetRoomName(DragonData.VINDALUKE) + "</color> Area", true);
             else areaNamesDropdown.AddItem(2, "<color=#666666>?????</color>", true);
 
             // Set before SetRoomID so that repeated Init calls never add the three entries again.
             bDropdownInit = true;
 
             // Builds the grid for room 1 on first open, matching the selected label set next.
-            SetRoomID(1);
-            areaNamesDropdown.SetSelectedItemData(0, "<color=#00FFFF>" + DragonDB.GetRoomName(1) + "</color> Area");
+            SetRoomID(DragonData.CHORIBA);
+            areaNamesDropdown.SetSelectedItemData(0, "<color=#00FFFF>" + DragonDB.GetRoomName(DragonData.CHORIBA) + "</color> Area");
 
             // The callback is attached last so that setup does not trigger a reload.
             areaNamesDropdown.dropdownCallback = ResetPerkList;
@@ -167,7 +167,7 @@ public class PerkPanel : MonoBehaviour {
         scrollCanvasTweenHandler.SetDelay(0.15f);
         scrollCanvasTweenHandler.ResetOrigPos();
         scrollCanvasTweenHandler.SetToOrigPos();
-        scrollCanvasTweenHandler.transition = 1;
+        scrollCanvasTweenHandler.transition = TweenHandler.TRANSITION_LERP;
         scrollCanvasTweenHandler.moveDuration = 0.5f;
         scrollCanvasTweenHandler.SetAlpha(0f);
         scrollCanvasTweenHandler.SetTargetAlpha(1f, 0.25f);
@@ -179,7 +179,7 @@ public class PerkPanel : MonoBehaviour {
 
     private void ShowDescription()
     {
-        descriptionObjTweenHandler.transition = 1;
+        descriptionObjTweenHandler.transition = TweenHandler.TRANSITION_LERP;
         descriptionObjTweenHandler.moveDuration = 0.25f;
         descriptionObjTweenHandler.SetToOrigPos();
         descriptionObjTweenHandler.DisplacePos(0, 200f);

@@ -108,15 +108,15 @@ public class QuestDB
     {
         int rand = MathLibrary.Randomize(0, 1000);
         if (attackPower >= 50000 && rand < 50)
-            return RollForMonster(attackPower, 3);
+            return RollForMonster(attackPower, QuestData.RARITY_BOSS);
 
         if (attackPower >= 10000 && rand < 150)
-            return RollForMonster(attackPower, 2);
+            return RollForMonster(attackPower, QuestData.RARITY_MIDBOSS);
 
         if (rand < 450)
-            return RollForMonster(attackPower, 1);
+            return RollForMonster(attackPower, QuestData.RARITY_UNCOMMON);
 
-        return RollForMonster(attackPower, 0);
+        return RollForMonster(attackPower, QuestData.RARITY_COMMON);
     }
 
     public QuestData RollForMonster(double attackPower, int rarity)

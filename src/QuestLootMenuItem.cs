@@ -39,11 +39,11 @@ public class QuestLootMenuItem : MonoBehaviour {
 		this.qty = qty;
 		
 		switch ( lootID ) {
-		case 10005: SetGems(qty); break;
-		case 10001: SetRedEggs(qty); break;
-		case 10003: SetGreenEggs(qty); break;
-		case 10002: SetBlueEggs(qty); break;
-		case 10004: SetPinkEggs(qty); break;
+		case LootData.TYPE_GEM: SetGems(qty); break;
+		case LootData.TYPE_RED_EGG: SetRedEggs(qty); break;
+		case LootData.TYPE_GREEN_EGG: SetGreenEggs(qty); break;
+		case LootData.TYPE_BLUE_EGG: SetBlueEggs(qty); break;
+		case LootData.TYPE_PINK_EGG: SetPinkEggs(qty); break;
 		default: 
 			var assets = AssetManager.GetInstance();
 			var mt = MainThread.GetInstance();
@@ -55,10 +55,10 @@ public class QuestLootMenuItem : MonoBehaviour {
 			// A quantity of zero shows the item greyed out, with its name hidden as unknown.
 			if ( qty == 0 ) {
 				
-				lootIcon.sprite = LootDB.GetTypeIcon(0, data.lootType);
+				lootIcon.sprite = LootDB.GetTypeIcon(LootData.RARITY_COMMON, data.lootType);
 				lootIcon.color = COLOR_DISABLED;
 				qtyText.text = string.Empty;
-				SetRarity("?????", 0, "Unknown");
+				SetRarity("?????", LootData.RARITY_COMMON, "Unknown");
 				
 				powerIcon.gameObject.SetActive(false);
 				
@@ -77,12 +77,12 @@ public class QuestLootMenuItem : MonoBehaviour {
 				
 				// lootPower 0 and 2 use mana styling, and the others use attack-power styling. In
 				// each pair, the odd case shows a percentage: baseBonus 0.15 shows as "+15% each".
-				if ( data.lootPower == 0 || data.lootPower == 2) {
+				if ( data.lootPower == LootData.POWER_CPS_FLAT || data.lootPower == LootData.POWER_CPS_PERCENT) {
 					
 					powerIcon.sprite = assets.iconMana;
 					powerText.color = DragonData.COLOR_MANA;
 					
-					if ( data.lootPower == 0 ) {
+					if ( data.lootPower == LootData.POWER_CPS_FLAT ) {
 						powerText.text = "+"+MainThread.formatShortCurrency(data.baseBonus)+"/min each";
 					} else {
 						powerText.text = "+"+MainThread.formatTinyCurrency(data.baseBonus*100)+"% each";
@@ -93,7 +93,7 @@ public class QuestLootMenuItem : MonoBehaviour {
 					powerIcon.sprite = assets.iconAttackPower;
 					powerText.color = DragonData.COLOR_ATTACK_POWER;
 					
-					if ( data.lootPower == 1 ) {
+					if ( data.lootPower == LootData.POWER_ATTACK_POWER_FLAT ) {
 						powerText.text = "+"+MainThread.formatShortCurrency(data.baseBonus)+" each";
 					} else {
 						powerText.text = "+"+MainThread.formatTinyCurrency(data.baseBonus*100)+"% each";
@@ -107,35 +107,35 @@ public class QuestLootMenuItem : MonoBehaviour {
 	private void SetGems(double qty) {
 		lootIcon.sprite = AssetManager.GetInstance().freeRubyPhoto;
 		qtyText.text = "x"+qty;
-		SetRarity("RED GEMS", 4, "Premium Item");
+		SetRarity("RED GEMS", LootData.RARITY_BONUS, "Premium Item");
 		powerIcon.gameObject.SetActive(false);
 	}
 	
 	private void SetRedEggs(double qty) {
 		lootIcon.sprite = AssetManager.GetInstance().redEggPhoto;
 		qtyText.text = "x"+MainThread.formatShortCurrency(qty);
-		SetRarity("RED DRAGON EGG", 4, "Fire Dragons");
+		SetRarity("RED DRAGON EGG", LootData.RARITY_BONUS, "Fire Dragons");
 		powerIcon.gameObject.SetActive(false);
 	}
 	
 	private void SetPinkEggs(double qty) {
 		lootIcon.sprite = AssetManager.GetInstance().pinkEggPhoto;
 		qtyText.text = "x"+MainThread.formatShortCurrency(qty);
-		SetRarity("PINK DRAGON EGG", 4, "Air Dragons");
+		SetRarity("PINK DRAGON EGG", LootData.RARITY_BONUS, "Air Dragons");
 		powerIcon.gameObject.SetActive(false);
 	}
 	
 	private void SetBlueEggs(double qty) {
 		lootIcon.sprite = AssetManager.GetInstance().blueEggPhoto;
 		qtyText.text = "x"+MainThread.formatShortCurrency(qty);
-		SetRarity("BLUE DRAGON EGG", 4, "Water Dragons");
+		SetRarity("BLUE DRAGON EGG", LootData.RARITY_BONUS, "Water Dragons");
 		powerIcon.gameObject.SetActive(false);
 	}
 	
 	private void SetGreenEggs(double qty) {
 		lootIcon.sprite = AssetManager.GetInstance().greenEggPhoto;
 		qtyText.text = "x"+MainThread.formatShortCurrency(qty);
-		SetRarity("GREEN DRAGON EGG", 4, "Earth Dragons");
+		SetRarity("GREEN DRAGON EGG", LootData.RARITY_BONUS, "Earth Dragons");
 		powerIcon.gameObject.SetActive(false);
 	}
 	
@@ -230,10 +230,10 @@ public class QuestLootMenuItem : MonoBehaviour {
 		switch ( rarity ) {
 		// Rarity 4 to 2 show the shimmer. Rarity 1 and unknown values do not, and unknown values
 		// fall back to Common.
-		case 4:  hexColor = LootData.NAME_HEX_COLOR_BONUS;  rarityName = "Bonus";  shimmer.SetActive(true); break;
-		case 3: hexColor = LootData.NAME_HEX_COLOR_SPECIAL; rarityName = "Special"; shimmer.SetActive(true); break;
-		case 2: hexColor = LootData.NAME_HEX_COLOR_RARE;   rarityName = "Rare"; shimmer.SetActive(true); break;
-		case 1: hexColor = LootData.NAME_HEX_COLOR_UNCOMMON; rarityName = "Uncommon"; shimmer.SetActive(false); break;
+		case LootData.RARITY_BONUS:  hexColor = LootData.NAME_HEX_COLOR_BONUS;  rarityName = "Bonus";  shimmer.SetActive(true); break;
+		case LootData.RARITY_SPECIAL: hexColor = LootData.NAME_HEX_COLOR_SPECIAL; rarityName = "Special"; shimmer.SetActive(true); break;
+		case LootData.RARITY_RARE: hexColor = LootData.NAME_HEX_COLOR_RARE;   rarityName = "Rare"; shimmer.SetActive(true); break;
+		case LootData.RARITY_UNCOMMON: hexColor = LootData.NAME_HEX_COLOR_UNCOMMON; rarityName = "Uncommon"; shimmer.SetActive(false); break;
 		}
 		
 		lootNameText.text = name.ToUpper();

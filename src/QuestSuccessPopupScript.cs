@@ -15,14 +15,12 @@ public class QuestSuccessPopupScript : BasicPopupScript {
 	
 	private List<QuestLootMenuItem> lootItems = new List<QuestLootMenuItem>();
 
-	//======= CAMERA CONTROLS =================
-	
 	public void Show(int questID, SortedDictionary<int, double> rewards) {
 		
 		var mt = MainThread.GetInstance();
 		var questData = mt.GetQuestDB().GetQuestData(questID);
 		popupTitle.text = "DEFEATED "+questData.name.ToUpper()+"!";
-		popupIcon.sprite = mt.GetDragonDB().GetElementIcon(0);
+		popupIcon.sprite = mt.GetDragonDB().GetElementIcon(DragonData.ELEMENT_TYPE_FIRE);
 		
 		// Returns the loot items from any previous popup to the pool before building the new list.
 		lootItems.Clear();

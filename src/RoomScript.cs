@@ -217,7 +217,7 @@ public class RoomScript : MonoBehaviour {
 			this.boostedTimeLeftText.text = MainThread.formatTime(this.boostedTimeLeft);
 			// The bar is full at 14400 s (4 h) of boost and clamped to 0..1. For example, 3600 s
 			// left gives a fill of 0.25.
-			this.boostedTimeLeftBar.fillAmount = Mathf.Max(0, Mathf.Min(1, this.boostedTimeLeft / 14400));
+			this.boostedTimeLeftBar.fillAmount = Mathf.Max(0, Mathf.Min(1, this.boostedTimeLeft / MainThread.AVERAGE_MAX_BOOST_TIME));
 		}
 
 		energyCounter -= Time.deltaTime;
@@ -235,8 +235,8 @@ public class RoomScript : MonoBehaviour {
 
 	private void OnDontShowNotificationPopup(int notificationType) {
 		// For types 3 and 4, "don't show" turns off perk-unlocked notifications as a whole.
-		if (notificationType == 4 ||
-			notificationType == 3) {
+		if (notificationType == NotificationData.TYPE_NEW_UNIT_UNLOCKED ||
+			notificationType == NotificationData.TYPE_PERK) {
 			mainThread.SetPerksUnlockedNotificationsEnabled(false);
 		}
 		bShowingNotificationPopup = false;
@@ -359,7 +359,7 @@ public class RoomScript : MonoBehaviour {
 		// Resyncs the local countdown that Update decrements from MainThread's stored value.
 		boostedTimeLeft = mainThread.GetBoostedTimeLeftInSeconds();
 		boostedTimeLeftText.text = MainThread.formatTime(boostedTimeLeft);
-		boostedTimeLeftBar.fillAmount = Mathf.Max(0, Mathf.Min(1, boostedTimeLeft / 14400));
+		boostedTimeLeftBar.fillAmount = Mathf.Max(0, Mathf.Min(1, boostedTimeLeft / MainThread.AVERAGE_MAX_BOOST_TIME));
 
 		// quests button is locked until the approval dragon is unlocked
 		if (mainThread.GetDragonLevel(4) < 1) {
@@ -375,13 +375,13 @@ public class RoomScript : MonoBehaviour {
 		DragonDB dragonDB = mainThread.GetDragonDB();
 		DragonData dragonData = dragonDB.GetDragonData(dragonID);
 		// Type 4 matches the "don't show" handling in OnDontShowNotificationPopup.
-		mainThread.AddNotification(new NotificationData(4, "NEW DRAGON UNLOCKED!!", dragonDB.GetElementIcon(dragonData.elementType), DragonDB.GetDragonPhoto(dragonID), dragonData.name.ToUpper(), dragonData.description));
+		mainThread.AddNotification(new NotificationData(NotificationData.TYPE_NEW_UNIT_UNLOCKED, "NEW DRAGON UNLOCKED!!", dragonDB.GetElementIcon(dragonData.elementType), DragonDB.GetDragonPhoto(dragonID), dragonData.name.ToUpper(), dragonData.description));
 		AssetManager.PlayAchievementAltSFX();
 
 		if (dragonID == 4) {
-			mainThread.AddNotification(new NotificationData(8, "QUESTS UNLOCKED!", AssetManager.GetInstance().iconAttackPower, AssetManager.GetInstance().startQuestPhoto, "FIGHT MONSTERS IN QUESTS!", "Start a quest with your dragons to earn lots of rewards!"));
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_HELP, "QUESTS UNLOCKED!", AssetManager.GetInstance().iconAttackPower, AssetManager.GetInstance().startQuestPhoto, "FIGHT MONSTERS IN QUESTS!", "Start a quest with your dragons to earn lots of rewards!"));
 		} else if (dragonID == 8) {
-			mainThread.AddNotification(new NotificationData(8, "MIGRATE DRAGONS UNLOCKED!", AssetManager.GetInstance().iconMedal, AssetManager.GetInstance().startQuestPhoto, "DRAGONS CAN NOW MIGRATE", "Send your dragons to distant lands in exchange for golden medallions!"));
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_HELP, "MIGRATE DRAGONS UNLOCKED!", AssetManager.GetInstance().iconMedal, AssetManager.GetInstance().startQuestPhoto, "DRAGONS CAN NOW MIGRATE", "Send your dragons to distant lands in exchange for golden medallions!"));
 		}
 	}
 
@@ -393,7 +393,7 @@ public class RoomScript : MonoBehaviour {
 		}
 		StuffDB stuffDB = mainThread.GetStuffDB();
 		StuffData stuffData = stuffDB.GetStuffData(stuffID);
-		mainThread.AddNotification(new NotificationData(5, "AREA IMPROVEMENT UNLOCKED!!", AssetManager.GetInstance().iconGems, stuffDB.GetStuffPhoto(stuffID), stuffData.name.ToUpper(), stuffData.GetDescription()));
+		mainThread.AddNotification(new NotificationData(NotificationData.TYPE_NEW_STUFF_UNLOCKED, "AREA IMPROVEMENT UNLOCKED!!", AssetManager.GetInstance().iconGems, stuffDB.GetStuffPhoto(stuffID), stuffData.name.ToUpper(), stuffData.GetDescription()));
 	}
 
 	public void OnRoomTap() {
@@ -460,7 +460,7 @@ public class RoomScript : MonoBehaviour {
 	public void GoToQuests() {
 		AssetManager.PlayClickSFX();
 		if (mainThread.GetDragonLevel(4) < 1) {
-			mainThread.AddNotification(new NotificationData(0, "QUESTS ARE LOCKED!", AssetManager.GetInstance().iconAttackPower, AssetManager.GetInstance().startQuestPhoto, "NEED 4 DRAGONS TO UNLOCK!!", "You need a minimum party of 4 dragons to go with you!"));
+			mainThread.AddNotification(new NotificationData(NotificationData.TYPE_ERROR, "QUESTS ARE LOCKED!", AssetManager.GetInstance().iconAttackPower, AssetManager.GetInstance().startQuestPhoto, "NEED 4 DRAGONS TO UNLOCK!!", "You need a minimum party of 4 dragons to go with you!"));
 			return;
 		}
 		MainThread.GetInstance().GoToQuests();

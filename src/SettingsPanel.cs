@@ -30,7 +30,7 @@ public class SettingsPanel : MonoBehaviour
     public void Start()
     {
         // The version label is a fixed string and does not change unless it is edited here.
-        versionText.text = "Ver. 1.0.23";
+        versionText.text = "Ver. " + MainThread.VERSION;
 
         MainThread mainThread = MainThread.GetInstance();
         if (mainThread.GetSocialUserName() != null)

@@ -161,7 +161,7 @@ public class SoftResetPanel : MonoBehaviour
 
         AssetManager assetManager = AssetManager.GetInstance();
 
-        BasicPopupScript popupScript = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.INFO, "GET MORE DRAGONS", assetManager.iconMedal, assetManager.startQuestPhoto, "NEEDS " + 8 + " DRAGONS", "You need more dragons in order to perform a migration.");
+        BasicPopupScript popupScript = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.INFO, "GET MORE DRAGONS", assetManager.iconMedal, assetManager.startQuestPhoto, "NEEDS " + DragonData.MINIMUM_UNITS_TO_SOFT_RESET + " DRAGONS", "You need more dragons in order to perform a migration.");
         popupScript.transform.SetParent(this.gameObject.transform);
         popupScript.gameObject.SetActive(true);
         popupScript.Show();

@@ -45,8 +45,8 @@ public class StoneData
 
         double tapMult = 1.0;
         for (int i = 0; i < 4; ++i)
-            tapMult += TechData.GetAdditiveBonus(TechData.GetElementTechID(7, i));
-        tapMult += TechData.GetAdditiveBonus(10);
+            tapMult += TechData.GetAdditiveBonus(TechData.GetElementTechID(TechData.TECH_TYPE_TAP_PLUS, i));
+        tapMult += TechData.GetAdditiveBonus(TechData.TECH_TYPE_TAP_PLUS_ALL);
         result *= tapMult;
 
         return result;

@@ -96,53 +96,53 @@ public class TechData {
 
 	public string GetTypeText() {
 		switch (this.techType) {
-		case 1:
-		case 3:
-		case 6:
-		case 8:
-		case 11:
+		case TECH_TYPE_CPS_PLUS_1:
+		case TECH_TYPE_CPS_PLUS_2:
+		case TECH_TYPE_DISCOUNT:
+		case TECH_TYPE_ATTACK_POWER:
+		case TECH_TYPE_CPS_PLUS_3:
 			switch (this.elementType) {
-			case 0:
+			case DragonData.ELEMENT_TYPE_FIRE:
 				return "Affects Fire Dragons";
-			case 1:
+			case DragonData.ELEMENT_TYPE_AIR:
 				return "Affects Air Dragons";
-			case 2:
+			case DragonData.ELEMENT_TYPE_WATER:
 				return "Affects Water Dragons";
-			case 3:
+			case DragonData.ELEMENT_TYPE_EARTH:
 				return "Affects Earth Dragons";
 			}
 			break;
-		case 5:
-		case 1005:
-		case 3005:
+		case TECH_TYPE_CPS_PLUS_ALL:
+		case TECH_TYPE_ATTACK_POWER_ALL:
+		case TECH_TYPE_DISCOUNT_ALL:
 			return "Affects All Dragons";
-		case 7:
-		case 10:
+		case TECH_TYPE_TAP_PLUS:
+		case TECH_TYPE_TAP_PLUS_ALL:
 			return "Increases All Taps";
-		case 2:
-		case 2010:
+		case TECH_TYPE_ENERGY_PLUS:
+		case TECH_TYPE_ENERGY_PLUS_ALL:
 			return "Increases Max Energy";
-		case 4:
+		case TECH_TYPE_EGG_PLUS:
 			switch (this.elementType) {
-			case 0:
+			case DragonData.ELEMENT_TYPE_FIRE:
 				return "More Red Eggs";
-			case 1:
+			case DragonData.ELEMENT_TYPE_AIR:
 				return "More Pink Eggs";
-			case 2:
+			case DragonData.ELEMENT_TYPE_WATER:
 				return "More Blue Eggs";
-			case 3:
+			case DragonData.ELEMENT_TYPE_EARTH:
 				return "More Green Eggs";
 			}
 			break;
-		case 2005:
+		case TECH_TYPE_BOOSTER:
 			return "Increases Dragon Booster";
-		case 9:
-		case 1009:
-		case 1010:
-		case 2009:
-		case 3009:
+		case TECH_TYPE_REPTILE_SLAYER:
+		case TECH_TYPE_UNDEAD_SLAYER:
+		case TECH_TYPE_QUEST_SLAYER:
+		case TECH_TYPE_WINGED_SLAYER:
+		case TECH_TYPE_BUG_SLAYER:
 			return "Increases success rate.";
-		case 3010:
+		case TECH_TYPE_MEDAL_PLUS:
 			return "Increases medals.";
 		}
 		return "Unknown";
@@ -151,63 +151,63 @@ public class TechData {
 	public static void SetPowerIconAndText(TechData data, UnityEngine.UI.Image powerIcon, Text powerText, int techLevel, bool bShowNextLevel) {
 		AssetManager assets = AssetManager.GetInstance ();
 		switch (data.techType) {
-		case 1: 
-		case 3:
-		case 5:
-		case 11: // CPS Boost
+		case TECH_TYPE_CPS_PLUS_1: 
+		case TECH_TYPE_CPS_PLUS_2:
+		case TECH_TYPE_CPS_PLUS_ALL:
+		case TECH_TYPE_CPS_PLUS_3: // CPS Boost
 			powerIcon.sprite = assets.iconMana;
 			powerText.color = DragonData.COLOR_MANA;
 			double roundPower = Math.Round(data.GetPower(techLevel) * 100.0);
 			double roundNextPower = Math.Round(data.GetPower(techLevel+1) * 100.0);
 			powerText.text = "+" + MainThread.formatShortCurrency(roundPower) + "% / min " + (bShowNextLevel ? "<color=#00FF00>=> +" + MainThread.formatShortCurrency(roundNextPower) + "% / min</color>" : string.Empty);
 			break;
-		case 7: // Mana Per Tap
-		case 10: // Tap Boost
+		case TECH_TYPE_TAP_PLUS: // Mana Per Tap
+		case TECH_TYPE_TAP_PLUS_ALL: // Tap Boost
 			powerIcon.sprite = assets.iconMana;
 			powerText.color = DragonData.COLOR_MANA;
 			roundPower = Math.Round(data.GetPower(techLevel) * 100.0);
 			roundNextPower = Math.Round(data.GetPower(techLevel+1) * 100.0);
 			powerText.text = "+" + MainThread.formatShortCurrency(roundPower) + "% per tap " + (bShowNextLevel ? "<color=#00FF00>=> +" + MainThread.formatShortCurrency(roundNextPower) + "% per tap</color>" : string.Empty);
 			break;
-		case 6:
-		case 3005: // Discount
+		case TECH_TYPE_DISCOUNT:
+		case TECH_TYPE_DISCOUNT_ALL: // Discount
 			powerIcon.sprite = assets.iconMana;
 			powerText.color = Color.green;
 			roundPower = Math.Round(data.GetPower(techLevel) * 100.0);
 			roundNextPower = Math.Round(data.GetPower(techLevel+1) * 100.0);
 			powerText.text = MainThread.formatShortCurrency(roundPower) + "% cost " + (bShowNextLevel ? "<color=#00FF00>=> " + MainThread.formatShortCurrency(roundNextPower) + "% cost</color>" : string.Empty);
 			break;
-		case 8:
-		case 1005: // Attack Power
+		case TECH_TYPE_ATTACK_POWER:
+		case TECH_TYPE_ATTACK_POWER_ALL: // Attack Power
 			powerIcon.sprite = assets.iconAttackPower;
 			powerText.color = DragonData.COLOR_ATTACK_POWER;
 			roundPower = Math.Round(data.GetPower(techLevel) * 100.0);
 			roundNextPower = Math.Round(data.GetPower(techLevel+1) * 100.0);
 			powerText.text = "+" + MainThread.formatShortCurrency(roundPower) + "% " + (bShowNextLevel ? "<color=#00FF00>=> +" + MainThread.formatShortCurrency(roundNextPower) + "%</color>" : string.Empty);
 			break;
-		case 2:
-		case 2010: // Max Energy
+		case TECH_TYPE_ENERGY_PLUS:
+		case TECH_TYPE_ENERGY_PLUS_ALL: // Max Energy
 			powerIcon.sprite = assets.iconEnergy;
 			powerText.color = DragonData.COLOR_GEM;
 			roundPower = data.GetPower(techLevel);
 			roundNextPower = data.GetPower(techLevel+1);
 			powerText.text = "+" + MainThread.formatShortCurrency(roundPower) + " max " + (bShowNextLevel ? "<color=#00FF00>=> +" + MainThread.formatShortCurrency(roundNextPower) + " max</color>" : string.Empty);
 			break;
-		case 4:
+		case TECH_TYPE_EGG_PLUS:
 			switch (data.elementType) {
-			case 0:
+			case DragonData.ELEMENT_TYPE_FIRE:
 				powerIcon.sprite = assets.iconRedEgg;
 				powerText.color = Color.red;
 				break;
-			case 1:
+			case DragonData.ELEMENT_TYPE_AIR:
 				powerIcon.sprite = assets.iconPinkEgg;
 				powerText.color = Color.magenta;
 				break;
-			case 2:
+			case DragonData.ELEMENT_TYPE_WATER:
 				powerIcon.sprite = assets.iconBlueEgg;
 				powerText.color = MathLibrary.hexToColor("6652FF");
 				break;
-			case 3:
+			case DragonData.ELEMENT_TYPE_EARTH:
 				powerIcon.sprite = assets.iconGreenEgg;
 				powerText.color = Color.green;
 				break;
@@ -216,25 +216,25 @@ public class TechData {
 			roundNextPower = Math.Round(data.GetPower(techLevel+1) * 100.0);
 			powerText.text = MainThread.formatShortCurrency(roundPower) + "% more " + (bShowNextLevel ? "<color=#00FF00>=> " + MainThread.formatShortCurrency(roundNextPower) + "% more</color>" : string.Empty);
 			break;
-		case 2005: // Booster
+		case TECH_TYPE_BOOSTER: // Booster
 			powerIcon.sprite = assets.iconBooster;
 			powerText.color = Color.green;
 			roundPower = Math.Round(data.GetPower(techLevel) * 100.0);
 			roundNextPower = Math.Round(data.GetPower(techLevel+1) * 100.0);
 			powerText.text = "+" + MainThread.formatShortCurrency(roundPower) + "% " + (bShowNextLevel ? "<color=#00FF00>=> +" + MainThread.formatShortCurrency(roundNextPower) + "%</color>" : string.Empty);
 			break;
-		case 9: // Slayer
-		case 1009: // Slayer
-		case 1010: // Slayer
-		case 2009: // Slayer
-		case 3009: // Slayer
+		case TECH_TYPE_REPTILE_SLAYER: // Slayer
+		case TECH_TYPE_UNDEAD_SLAYER: // Slayer
+		case TECH_TYPE_QUEST_SLAYER: // Slayer
+		case TECH_TYPE_WINGED_SLAYER: // Slayer
+		case TECH_TYPE_BUG_SLAYER: // Slayer
 			powerIcon.sprite = assets.iconSuccess;
 			powerText.color = Color.green;
 			roundPower = data.GetPower(techLevel);
 			roundNextPower = data.GetPower(techLevel+1);
 			powerText.text = "+" + MainThread.formatShortCurrency(roundPower) + "% success " + (bShowNextLevel ? "<color=#00FF00>=> +" + MainThread.formatShortCurrency(roundNextPower) + "% success</color>" : string.Empty);
 			break;
-		case 3010: // Medals
+		case TECH_TYPE_MEDAL_PLUS: // Medals
 			powerIcon.sprite = assets.iconMedal;
 			powerText.color = Color.white;
 			roundPower = (int)(data.GetPower(techLevel) * 100.0);

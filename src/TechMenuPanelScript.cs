@@ -117,7 +117,7 @@ public class TechMenuPanelScript : MonoBehaviour {
 		SetElementType(currentElementType);
 
 		// The description box drops in from 200 units up each time the panel is shown.
-		descriptionObjTweenHandler.transition = 1;
+		descriptionObjTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		descriptionObjTweenHandler.moveDuration = 0.25f;
 		descriptionObjTweenHandler.SetToOrigPos();
 		descriptionObjTweenHandler.DisplacePos(0, 200);
@@ -155,7 +155,7 @@ public class TechMenuPanelScript : MonoBehaviour {
 		scrollCanvasTweenHandler.SetDelay(0.15f);
 		scrollCanvasTweenHandler.ResetOrigPos();
 		scrollCanvasTweenHandler.SetToOrigPos();
-		scrollCanvasTweenHandler.transition = 1;
+		scrollCanvasTweenHandler.transition = TweenHandler.TRANSITION_LERP;
 		scrollCanvasTweenHandler.moveDuration = 0.5f;
 		scrollCanvasTweenHandler.SetAlpha(0);
 		scrollCanvasTweenHandler.SetTargetAlpha(1, 0.25f);
@@ -347,13 +347,13 @@ public class TechMenuPanelScript : MonoBehaviour {
 			// Enabled here means the prerequisite is met and the purchase failed only on cost;
 			// otherwise the popup names the missing prerequisite.
 			if(enabled) {
-				BasicPopupScript notificationPopup = MainThread.MakeNotificationPopup(0, "NEED MORE EGGS!", iconEgg, eggPhoto,
+				BasicPopupScript notificationPopup = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.WARNING, "NEED MORE EGGS!", iconEgg, eggPhoto,
 					"YOU DON'T HAVE ENOUGH EGGS", "Complete quests to obtain more DRAGON EGGS!");
 				notificationPopup.transform.SetParent(gameObject.transform);
 				notificationPopup.gameObject.SetActive(true);
 				notificationPopup.Show();
 			} else {
-				BasicPopupScript notificationPopup = MainThread.MakeNotificationPopup(0, "ARCANE MAGIC LOCKED!", iconEgg, eggPhoto,
+				BasicPopupScript notificationPopup = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.WARNING, "ARCANE MAGIC LOCKED!", iconEgg, eggPhoto,
 					"REQUIRES A PREVIOUS MAGIC", "You need to reach Lv." + data.techReqLevel + " " + techDB.GetTechData(data.techReqID).name.ToUpper() + " to research this magic.");
 				notificationPopup.transform.SetParent(gameObject.transform);
 				notificationPopup.gameObject.SetActive(true);

@@ -57,7 +57,7 @@ public class TextDropScript : MonoBehaviour {
 		
 		tweenHandler.moveDuration = 0.25f;
 		
-		tweenHandler.transition = 3;
+		tweenHandler.transition = TweenHandler.TRANSITION.SMOOTH;
 		tweenHandler.onCompleteCallback = FadeOut;
 
 		gameObject.SetActive(true);

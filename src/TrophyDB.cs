@@ -51,7 +51,7 @@ public class TrophyDB {
 		DATABASE.Add (32, new TrophyData ("Flask of Liquid Courage", "A flask containing a tonic that renders a hero to be impervious to fear. Surprisingly, it tastes just like normal ale.", 6, 3, 0, 0.5, 0.5));
 		DATABASE.Add (33, new TrophyData ("Vial of Gaseous Mirth", "The smell of laughter. One whiff from this vial and all your sorrows will soon fade away. Moderation is advised.", 9, 6, 0, 0.5, 0.5));
 		DATABASE.Add (34, new TrophyData ("Pot of Greed & Envy", "Opening the lid will cause it to absorb one's greed and jealousy. It can even turn tyrants into benevolent, just rulers.", 7, 4, 0, 0.5, 0.5));
-		DATABASE.Add (MAX_TROPHIES, new TrophyData ("Jar of Endless Loaves", "One will never grow hungry, as there's always exactly one loaf of bread in this enchanted jar. Sadly, it tends to taste a bit stale.", 8, 5, 0, 0.5, 0.5));
+		DATABASE.Add (35, new TrophyData ("Jar of Endless Loaves", "One will never grow hungry, as there's always exactly one loaf of bread in this enchanted jar. Sadly, it tends to taste a bit stale.", 8, 5, 0, 0.5, 0.5));
 	}
 	
 	public TrophyData GetTrophyData(int trophyID) { 

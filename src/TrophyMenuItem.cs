@@ -76,22 +76,22 @@ public class TrophyMenuItem : MonoBehaviour
         double nextPower = data.GetPower(trophyLevel+1) * 100;
         // Subtypes 0 and 1 share the mana icon. Any subtype outside 0 to 6 leaves the icon and
         // power text from whatever artifact this pooled row last showed.
-        if(data.subType == 2) {
+        if(data.subType == TrophyData.SUBTYPE_ATTACK_POWER) {
             powerIcon.sprite = assetManager.iconAttackPower;
             powerText.text = "<color=#FF8028>+" + MainThread.formatTinyCurrency(currentPower) + "%</color><color=#00FF00> => +" + MainThread.formatTinyCurrency(nextPower) + "%</color>";
-        } else if(data.subType == 1 || data.subType == 0) {
+        } else if(data.subType == TrophyData.SUBTYPE_CPS || data.subType == TrophyData.SUBTYPE_TAP) {
             powerIcon.sprite = assetManager.iconMana;
             powerText.text = "<color=#56C1DC>+" + MainThread.formatTinyCurrency(currentPower) + "%</color><color=#00FF00> => +" + MainThread.formatTinyCurrency(nextPower) + "%</color>";
-        } else if(data.subType == 3) {
+        } else if(data.subType == TrophyData.SUBTYPE_RED_EGGS) {
             powerIcon.sprite = assetManager.iconRedEgg;
             powerText.text = "<color=red>+" + MainThread.formatTinyCurrency(currentPower) + "%</color><color=#00FF00> => +" + MainThread.formatTinyCurrency(nextPower) + "%</color>";
-        } else if(data.subType == 4) {
+        } else if(data.subType == TrophyData.SUBTYPE_PINK_EGGS) {
             powerIcon.sprite = assetManager.iconPinkEgg;
             powerText.text = "<color=magenta>+" + MainThread.formatTinyCurrency(currentPower) + "%</color><color=#00FF00> => +" + MainThread.formatTinyCurrency(nextPower) + "%</color>";
-        } else if(data.subType == 5) {
+        } else if(data.subType == TrophyData.SUBTYPE_BLUE_EGGS) {
             powerIcon.sprite = assetManager.iconBlueEgg;
             powerText.text = "<color=#6652FF>+" + MainThread.formatTinyCurrency(currentPower) + "%</color><color=#00FF00> => +" + MainThread.formatTinyCurrency(nextPower) + "%</color>";
-        } else if(data.subType == 6) {
+        } else if(data.subType == TrophyData.SUBTYPE_GREEN_EGGS) {
             powerIcon.sprite = assetManager.iconGreenEgg;
             powerText.text = "<color=green>+" + MainThread.formatTinyCurrency(currentPower) + "%</color><color=#00FF00> => +" + MainThread.formatTinyCurrency(nextPower) + "%</color>";
         }
@@ -107,8 +107,7 @@ public class TrophyMenuItem : MonoBehaviour
             upgradeButtonOff.SetActive(mainThread.GetMedals() < upgradeCost);
             upgradeButtonRecycle.SetActive(false);
         } else {
-            // This 25 must stay equal to the gem cost that TrophyPanel checks and charges.
-            recycleCostText.text = "" + 25;
+            recycleCostText.text = "" + TrophyData.RECYCLE_COST;
             upgradeCostText.gameObject.SetActive(false);
             recycleCostText.gameObject.SetActive(true);
 
@@ -126,7 +125,7 @@ public class TrophyMenuItem : MonoBehaviour
         // buttons.
         if(mainThread.GetMedals() < upgradeCost) {
             AssetManager.PlayClickAltSFX();
-            BasicPopupScript popup = MainThread.MakeNotificationPopup(0, "NOT ENOUGH MEDALLIONS", assetManager.iconMedal, assetManager.failQuestPhoto, "NEEDS " + MainThread.formatShortCurrency(upgradeCost) + " MEDALLIONS", "Migrate more dragons in order to gain more medallions.");
+            BasicPopupScript popup = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.WARNING, "NOT ENOUGH MEDALLIONS", assetManager.iconMedal, assetManager.failQuestPhoto, "NEEDS " + MainThread.formatShortCurrency(upgradeCost) + " MEDALLIONS", "Migrate more dragons in order to gain more medallions.");
             // The popup is parented to the panel so it shows with the panel and not under the row.
             popup.transform.SetParent( trophyPanel.gameObject.transform );
             popup.gameObject.SetActive(true);

@@ -141,10 +141,8 @@ public class TrophyPanel : MonoBehaviour
         totalMedalsText.text = "" + MainThread.formatLongCurrency(mainThread.GetMedals());
         totalGemsText.text =  "" + MainThread.formatLongCurrency(mainThread.GetGems());
         newTrophyCostText.text = "" + MainThread.formatTinyCurrency(GetNextTrophyCost());
-        // 35 is used as the artifact limit here and in the buy button check below; both must
-        // change together.
-        totalArtifactsText.text = mainThread.GetTrophies().Count + "/" + 35 + " OBTAINED";
-        buyTrophyButton.SetActive(mainThread.GetTrophies().Count < 35);
+        totalArtifactsText.text = mainThread.GetTrophies().Count + "/" + TrophyDB.MAX_TROPHIES + " OBTAINED";
+        buyTrophyButton.SetActive(mainThread.GetTrophies().Count < TrophyDB.MAX_TROPHIES);
 
         // Scrolls the list back to the top each time the panel opens.
         container.normalizedPosition = new Vector2(0, 1);
@@ -156,7 +154,7 @@ public class TrophyPanel : MonoBehaviour
         scrollCanvasTweenHandler.SetDelay(0.15f);
         scrollCanvasTweenHandler.ResetOrigPos();
         scrollCanvasTweenHandler.SetToOrigPos();
-        scrollCanvasTweenHandler.transition = 1;
+        scrollCanvasTweenHandler.transition = TweenHandler.TRANSITION_LERP;
         scrollCanvasTweenHandler.moveDuration = 0.5f;
         scrollCanvasTweenHandler.SetAlpha(0);
         scrollCanvasTweenHandler.SetTargetAlpha(1, 0.25f);
@@ -167,7 +165,7 @@ public class TrophyPanel : MonoBehaviour
     }
 
     public void ShowDescription() {
-        descriptionObjTweenHandler.transition = 1;
+        descriptionObjTweenHandler.transition = TweenHandler.TRANSITION_LERP;
         descriptionObjTweenHandler.moveDuration = 0.25f;
         descriptionObjTweenHandler.SetToOrigPos();
         descriptionObjTweenHandler.DisplacePos(0, 200);
@@ -195,7 +193,7 @@ public class TrophyPanel : MonoBehaviour
         double trophyCost = TrophyDB.GetInstance().GetNextTrophyCost(mainThread.GetTrophies().Count);
         if(mainThread.GetMedals() < trophyCost) {
             AssetManager.PlayClickAltSFX();
-            BasicPopupScript popup = MainThread.MakeNotificationPopup(0, "NOT ENOUGH MEDALLIONS", assetManager.iconMedal, assetManager.failQuestPhoto, "NEED " + MainThread.formatShortCurrency(trophyCost) + " MEDALLIONS", "Migrate more dragons in order to gain more medals.");
+            BasicPopupScript popup = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.WARNING, "NOT ENOUGH MEDALLIONS", assetManager.iconMedal, assetManager.failQuestPhoto, "NEED " + MainThread.formatShortCurrency(trophyCost) + " MEDALLIONS", "Migrate more dragons in order to gain more medals.");
             popup.transform.SetParent(gameObject.transform);
             popup.gameObject.SetActive(true);
             popup.Show(null, null);
@@ -307,11 +305,9 @@ public class TrophyPanel : MonoBehaviour
         AssetManager assetManager = AssetManager.GetInstance();
         MainThread mainThread = MainThread.GetInstance();
 
-        // The 25-gem cost here must match the amount charged in RecycleTrophy and the amount shown
-        // on the row.
-        if(mainThread.GetGems() < 25d) {
+        if(mainThread.GetGems() < TrophyData.RECYCLE_COST) {
             AssetManager.PlayClickSFX();
-            BasicPopupScript popup = MainThread.MakeNotificationPopup(0, "NOT ENOUGH GEMS", assetManager.iconGems, assetManager.freeRubyPhoto, "NEEDS " + MainThread.formatShortCurrency(25d) + " GEMS", "You need more gems to recycle this trophy.");
+            BasicPopupScript popup = MainThread.MakeNotificationPopup(BasicPopupScript.NOTIFICATION_TYPE.WARNING, "NOT ENOUGH GEMS", assetManager.iconGems, assetManager.freeRubyPhoto, "NEEDS " + MainThread.formatShortCurrency(TrophyData.RECYCLE_COST) + " GEMS", "You need more gems to recycle this trophy.");
             popup.transform.SetParent( gameObject.transform );
             popup.gameObject.SetActive(true);
             popup.Show(null, null);
@@ -331,7 +327,7 @@ public class TrophyPanel : MonoBehaviour
         popup2.declineButtonText.text = "BACK";
         // The refund is computed from the current level and the current artifact count, before the
         // recycle removes anything.
-        popup2.popupDesc.text = "Spend <color=magenta>" + 25 + " gems</color> to get <color=#00FF00>" + MainThread.formatShortCurrency( TrophyData.GetRecycleRefund(level, mainThread.GetTrophies().Count) ) + " Medallions</color> back?";
+        popup2.popupDesc.text = "Spend <color=magenta>" + TrophyData.RECYCLE_COST + " gems</color> to get <color=#00FF00>" + MainThread.formatShortCurrency( TrophyData.GetRecycleRefund(level, mainThread.GetTrophies().Count) ) + " Medallions</color> back?";
         popup2.transform.SetParent(gameObject.transform);
         popup2.cancelButton.SetActive(false);
         popup2.gameObject.SetActive(true);
@@ -342,7 +338,7 @@ public class TrophyPanel : MonoBehaviour
         AssetManager.PlayClickAltSFX();
         MainThread mainThread = MainThread.GetInstance();
         mainThread.RecycleTrophy(upgradeTrophyID);
-        mainThread.AddGems(-25d);
+        mainThread.AddGems(-TrophyData.RECYCLE_COST);
         mainThread.Recalculate();
 
         bRecycleMode = false;

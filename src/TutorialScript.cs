@@ -123,7 +123,7 @@ public class TutorialScript : MonoBehaviour {
     narratorTalkTweenHandler.SetAlpha(0f);
     narratorTalkTweenHandler.SetTargetAlpha(1f, 0.25f);
     narratorTalkTweenHandler.GoToOrigPos();
-    narratorTalkTweenHandler.transition = 3;
+    narratorTalkTweenHandler.transition = TweenHandler.TRANSITION.SMOOTH;
     narratorTalkTweenHandler.moveDuration = 0.65f;
   }
 	
@@ -165,7 +165,7 @@ public class TutorialScript : MonoBehaviour {
 
           botBar.SetActive(true);
           botBarTweenHandler.moveDuration = 0.65f;
-          botBarTweenHandler.transition = 3;
+          botBarTweenHandler.transition = TweenHandler.TRANSITION.SMOOTH;
 
           // The upgrade list is locked so the pointed-at upgrade buttons stay where the pointers
           // show them.
@@ -268,7 +268,7 @@ public class TutorialScript : MonoBehaviour {
           // for.
           mainThread.AddNotification(
               new NotificationData(
-                  2,
+                  NotificationData.TYPE_REWARD,
                   "CONGRATS!! GOOD JOB!",
                   AssetManager.GetInstance().iconGems,
                   AssetManager.GetInstance().freeRubyPhoto,
@@ -305,7 +305,7 @@ public class TutorialScript : MonoBehaviour {
 
           mainThread.AddNotification(
               new NotificationData(
-                  2,
+                  NotificationData.TYPE_REWARD,
                   "TUTORIAL COMPLETE!",
                   AssetManager.GetInstance().iconGems,
                   AssetManager.GetInstance().freeRubyPhoto,
@@ -341,7 +341,7 @@ public class TutorialScript : MonoBehaviour {
   /// position was stored in Start, so repeated calls always return to the same spot.
   /// </summary>
   void UpdateMiniNarratorTalk() {
-    objectiveStripTweenHandler.transition = 3;
+    objectiveStripTweenHandler.transition = TweenHandler.TRANSITION.SMOOTH;
     objectiveStripTweenHandler.moveDuration = 0.5f;
     objectiveStripTweenHandler.DisplacePos(0f, -50f);
     objectiveStripTweenHandler.GoToOrigPos();

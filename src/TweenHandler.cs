@@ -7,10 +7,10 @@ using UnityEngine;
 /// </summary>
 public class TweenHandler {
 	public const int TRANSITION_LERP = 1;
-	private const int TRANSITION_SMOOTH = 3;
 
 	public static class TRANSITION {
 		public const int QUADRATIC = 2;
+		public const int SMOOTH = 3;
 		public const int SMOOTH_DEEPER = 4;
 	}
 
@@ -108,7 +108,7 @@ public class TweenHandler {
 		switch (transition) {
 			case TRANSITION.QUADRATIC:
 				return p * (2f - p);
-			case TRANSITION_SMOOTH:
+			case TRANSITION.SMOOTH:
 				return p * p * (3f - 2f * p);
 			case TRANSITION.SMOOTH_DEEPER:
 				return p * p * p * (p * (p * 6f - 15f) + 10f);

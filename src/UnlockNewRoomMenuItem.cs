@@ -158,7 +158,7 @@ public class UnlockNewRoomMenuItem : MonoBehaviour
     mainThread.SaveData();
     mainThread.GoToRoom(roomID,
         new NotificationData(
-            1,
+            NotificationData.TYPE_DEFAULT,
             DragonDB.GetRoomName(roomID).ToUpper(),
             assetManager.iconMana,
             assetManager.startQuestPhoto,

@@ -108,7 +108,7 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 			// determine the multiplier bonus from the stuff
 			int currentBonus = (int)stuffData.GetBonus(currentStuffLevel);
 			int nextBonus = (int)stuffData.GetBonus(currentStuffLevel + 1);
-			if(stuffData.stuffType == 0) {
+			if(stuffData.stuffType == StuffData.STUFF_TYPE_CPS_PERCENT) {
 				powerIcon.sprite = AssetManager.GetInstance().iconMana;
 				powerText.color = DragonData.COLOR_MANA;
 			} else {

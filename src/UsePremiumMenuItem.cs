@@ -334,7 +334,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
 			break;
 		}
 
-        mainThread.AddNotification(new NotificationData(2, "MANA RITUAL SUCCESS",
+        mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "MANA RITUAL SUCCESS",
                 AssetManager.GetInstance().iconMana,
                 AssetManager.GetInstance().freeManaPhoto,
                 "GAINED +" + MainThread.formatLongCurrency(computedValue) + " MANA",
@@ -361,7 +361,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
         mainThread.SaveData();
         mainThread.GetCurrentRoom().Refresh();
 
-        mainThread.AddNotification(new NotificationData(2, "ENERGY REFILLED!",
+        mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "ENERGY REFILLED!",
                 AssetManager.GetInstance().iconEnergy,
                 AssetManager.GetInstance().energyPhoto,
                 "GAINED +" + MainThread.formatLongCurrency(computedValue) + " ENERGY",
@@ -401,7 +401,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
         double displayBoostPercent = System.Math.Round(mainThread.GetBoostMultiplier() * 100);
         string displayMultiplier = "x" + MainThread.formatShortCurrency(displayBoostPercent) + "%";
 
-        mainThread.AddNotification(new NotificationData(2, "DRAGONS ARE BOOSTED!",
+        mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "DRAGONS ARE BOOSTED!",
                 AssetManager.GetInstance().iconBooster,
                 AssetManager.GetInstance().booster6Photo,
                 "GOT " + boosterNumberOfHours,
@@ -431,7 +431,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
 
         if (bShowNotification)
         {
-            mainThread.AddNotification(new NotificationData(2, "THANKS FOR HELPING!",
+            mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "THANKS FOR HELPING!",
                 AssetManager.GetInstance().iconGems,
                 AssetManager.GetInstance().freeRubyPhoto,
                 "HERE'S FREE " + FACEBOOK_BONUS + " GEMS",
@@ -461,7 +461,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
 
         if (bShowNotification)
         {
-            mainThread.AddNotification(new NotificationData(2, "THANKS FOR HELPING!",
+            mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "THANKS FOR HELPING!",
                 AssetManager.GetInstance().iconGems,
                 AssetManager.GetInstance().freeRubyPhoto,
                 "HERE'S FREE " + LEAVE_REVIEW_BONUS + " GEMS",
