@@ -9,12 +9,12 @@ public class BuyGemsMenuItem : MonoBehaviour
 
 	public void Init()
 	{
-		string metadata = PurchaseManager.GetInstance().GetLocalizedPriceString(IapDB.GetInstance().GetProductID(itemID));
+		string localizedPrice = PurchaseManager.GetInstance().GetLocalizedPriceString(IapDB.GetInstance().GetProductID(itemID));
 		// A null price leaves the text set in the editor in place, so the button still shows
 		// something before the store returns prices.
-		if (metadata != null)
+		if (localizedPrice != null)
 		{
-			costText.text = metadata;
+			costText.text = localizedPrice;
 		}
 	}
 

@@ -84,8 +84,8 @@ public class CoinScript : MonoBehaviour {
 		AssetManager am = AssetManager.GetInstance();
 
 		// create GameObject instance
-		GameObject txtObj = Instantiate(am.coinPrefab.gameObject);
-		CoinScript coin = txtObj.GetComponent<CoinScript>();
+		GameObject obj = Instantiate(am.coinPrefab.gameObject);
+		CoinScript coin = obj.GetComponent<CoinScript>();
 		coin.OnCreate();
 		coin.gameObject.SetActive(false);
 		coin.gameObject.transform.SetParent(am.gameObject.transform);

@@ -14,7 +14,7 @@ public class Dragon1Script : MonoBehaviour {
 	public Animator animator;
 
 	private bool bFlying = true;
-	private bool bGoingLeft = false;
+	private bool bGoingRight = false;
 
 	private TweenHandler tweenHandler;
 	private float origX;
@@ -26,7 +26,7 @@ public class Dragon1Script : MonoBehaviour {
 		this.origY = this.tweenHandler.origPos.y;
 		// Starts landed with bFlying still true, so the first RunAnimation call already takes the
 		// flying branch.
-		this.bGoingLeft = MathLibrary.Randomize(0, 1) < 0.5f;
+		this.bGoingRight = MathLibrary.Randomize(0, 1) < 0.5f;
 		RunLandIdleAnimation();
 	}
 
@@ -70,12 +70,10 @@ public class Dragon1Script : MonoBehaviour {
 
 	private void RunFlyAnimation() {
 		this.bFlying = true;
-		this.bGoingLeft = !this.bGoingLeft;
+		this.bGoingRight = !this.bGoingRight;
 		this.tweenHandler.moveDuration = MathLibrary.Randomize(3, 5);
 		this.tweenHandler.transition = TweenHandler.TRANSITION_LERP;
-		if (this.bGoingLeft) {
-			// The scale sign is opposite to Dragon12's, which suggests this sprite faces the other
-			// way by default.
+		if (this.bGoingRight) {
 			this.tweenHandler.SetScale(1, 1, 1);
 			this.tweenHandler.SetTargetPos(this.origX + Dragon1Script.FLY_AREA_MAX_X, this.origY);
 		} else {

@@ -23,12 +23,8 @@ public class FlyingOfferScript : MonoBehaviour {
 	public const float				RATE			= 0.75f;
 	private const int				START_MAX_X		= 600;
 	private const int				START_MIN_X		= -600;
-	/// <summary>
-	/// MAX_X is negative and MIN_X positive, so destinations span -240..240 whatever order
-	/// Randomize takes its bounds in.
-	/// </summary>
-	private const int				MAX_X			= -240;
-	private const int				MIN_X			= 240;
+	private const int				MAX_X			= 240;
+	private const int				MIN_X			= -240;
 	private const int				MAX_Y			= -20;
 	private const int				MIN_Y			= -250;
 

@@ -722,15 +722,15 @@ public class LootDB {
 		int dragonID = MathLibrary.Randomize(1, maxUnlockedDragonID);
 		// Throws KeyNotFoundException if the picked dragon ID owns no items, for example one above
 		// the highest dragon in the table.
-		Dictionary<int, List<int>> item_ids = this.LOOT_RARITIES[dragonID];  // lootRarity: loot IDs
+		Dictionary<int, List<int>> lootIDsByRarity = this.LOOT_RARITIES[dragonID];  // lootRarity: loot IDs
 		// Throws KeyNotFoundException if the dragon has no item of this rarity, because
 		// InitLootRarities never creates empty lists.
-		List<int> rarities = item_ids[rarity];
+		List<int> lootIDs = lootIDsByRarity[rarity];
 		// With a single candidate the random call is skipped, and every dragon in the table has
 		// exactly one item per rarity.
-		if (rarities.Count == 1) return rarities[0];
-		int index = MathLibrary.Randomize(0, rarities.Count);
-		return rarities[index];
+		if (lootIDs.Count == 1) return lootIDs[0];
+		int index = MathLibrary.Randomize(0, lootIDs.Count);
+		return lootIDs[index];
 	}
 
 	/// <summary>

@@ -102,7 +102,7 @@ public class LootPanel : MonoBehaviour
         LootDB lootDB = mainThread.GetLootDB();
         List<int> lootIDs = lootDB.GetLootIDs(roomID);
 
-        int xStep = 2;
+        int itemsPerRow = 2;
         
         if (lootItems.Count < 1)
         {
@@ -112,11 +112,11 @@ public class LootPanel : MonoBehaviour
 
                 int qty = mainThread.GetLootQuantity(lootID);
 
-                // With xStep 2, column 0 lands at x=-155 and column 1 at x=155.
-                int x = (i % xStep * 2 - Mathf.Max(0, xStep - 2) - 1) * POSITION_X;
+                // With itemsPerRow 2, column 0 lands at x=-155 and column 1 at x=155.
+                int x = (i % itemsPerRow * 2 - Mathf.Max(0, itemsPerRow - 2) - 1) * POSITION_X;
                     
                 // Each row of two moves down 115 units from y=-250.
-                int y = START_Y + i / xStep * INTERVAL_Y;
+                int y = START_Y + i / itemsPerRow * INTERVAL_Y;
 
                 LootMenuItem lootItem = LootMenuItem.GetInstance();
                 

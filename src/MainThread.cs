@@ -820,12 +820,12 @@ public class MainThread : MonoBehaviour {
 		// On first run, the clock starts at the last whole 120-second mark, so no energy is
 		// granted for time before the game was played.
 		if (this.lastEnergyOn == 0) {
-			double previousLastOnline = Math.Floor(timestampNow / SECONDS_PER_ENERGY);
-			this.lastEnergyOn = previousLastOnline * SECONDS_PER_ENERGY;
+			double startPeriod = Math.Floor(timestampNow / SECONDS_PER_ENERGY);
+			this.lastEnergyOn = startPeriod * SECONDS_PER_ENERGY;
 		}
-		double quota1 = Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY);
-		double quota2 = Math.Floor(timestampNow / SECONDS_PER_ENERGY);
-		double newEnergy = quota2 - quota1;
+		double lastEnergyPeriod = Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY);
+		double currentPeriod = Math.Floor(timestampNow / SECONDS_PER_ENERGY);
+		double newEnergy = currentPeriod - lastEnergyPeriod;
 		if (newEnergy > 0) {
 			// Refills never go past maxEnergy. Energy that is already above the cap, for example
 			// from a reward, is never reduced here.
@@ -835,7 +835,7 @@ public class MainThread : MonoBehaviour {
 			}
 			// lastEnergyOn advances even when the cap swallowed the gain, so time spent at full
 			// energy is not banked for later.
-			this.lastEnergyOn = quota2 * SECONDS_PER_ENERGY;
+			this.lastEnergyOn = currentPeriod * SECONDS_PER_ENERGY;
 		}
 	}
 
@@ -845,8 +845,8 @@ public class MainThread : MonoBehaviour {
 	/// </summary>
 	public double GetNextEnergyIn() {
 		double timestampNow = MathLibrary.GetNowInSeconds();
-		double nextEnergyQuota = Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY); 
-		return ((nextEnergyQuota+1) * SECONDS_PER_ENERGY) - timestampNow;
+		double lastEnergyPeriod = Math.Floor(this.lastEnergyOn / SECONDS_PER_ENERGY); 
+		return ((lastEnergyPeriod+1) * SECONDS_PER_ENERGY) - timestampNow;
 	}
 
 	private void ComputeOfflineEarnings () {
@@ -1893,28 +1893,28 @@ public class MainThread : MonoBehaviour {
 		if (totalDragons < 1) return 0;
 		if (totalDragons <= 10) return totalDragons;
 		
-		double thousands = Math.Floor(totalDragons / 10);
-		double hundreds = totalDragons % 10;
+		double groupIndex = Math.Floor(totalDragons / 10);
+		double groupSize = totalDragons % 10;
 		// An exact multiple of 10 is treated as a full group of 10 in the group below. So 20 gives
 		// 10*10 + 10, not 0 + f(20), and the recursion still terminates.
-		if (hundreds == 0) {
-			hundreds = 10;
-			thousands--;
+		if (groupSize == 0) {
+			groupSize = 10;
+			groupIndex--;
 		}
 
-		return hundreds * Math.Pow(10, thousands) + GetTotalDragonsMedalBonus(totalDragons - hundreds);
+		return groupSize * Math.Pow(10, groupIndex) + GetTotalDragonsMedalBonus(totalDragons - groupSize);
 
 	}
 
 	public double GetTotalStoneLevels () {
-		int stoneLevels = 0;
+		int totalStoneLevels = 0;
 		foreach(KeyValuePair<int,int> kvp in this.stoneLevels) {
 			int stoneLevel = kvp.Value;
 			if (stoneLevel > 0) {
-				stoneLevels += stoneLevel;
+				totalStoneLevels += stoneLevel;
 			}
 		}
-		return stoneLevels;
+		return totalStoneLevels;
 	}
 
 	/// <summary>
@@ -1924,14 +1924,14 @@ public class MainThread : MonoBehaviour {
 		return Math.Floor(GetTotalStoneLevels()/50 * MEDAL_BONUS_PER_50_STONE_LEVELS);
 	}
 	public double GetTotalDragonLevels () {
-		int dragonLevels = 0;
+		int totalDragonLevels = 0;
 		foreach(KeyValuePair<int,int> kvp in this.dragonLevels) {
 			int dragonLevel = kvp.Value;
 			if (dragonLevel > 0) {
-				dragonLevels += dragonLevel;
+				totalDragonLevels += dragonLevel;
 			}
 		}
-		return dragonLevels;
+		return totalDragonLevels;
 	}
 
 	/// <summary>
@@ -2069,7 +2069,7 @@ public class MainThread : MonoBehaviour {
 	}
 
 	public static BasicPopupScript MakeNotificationPopup (NotificationData data) {
-		return MakeNotificationPopup(data.type, data.title, data.icon, data.portait, data.subtitle, data.description);
+		return MakeNotificationPopup(data.type, data.title, data.icon, data.portrait, data.subtitle, data.description);
 	}
 
 	/// <summary>

@@ -7,8 +7,8 @@ public class Monster1Script : MonoBehaviour {
 	
 	private const int				START_MAX_X		= 600;
 	private const int				START_MIN_X		= -600;
-	private const int				MAX_X			= -240;
-	private const int				MIN_X			= 240;
+	private const int				MAX_X			= 240;
+	private const int				MIN_X			= -240;
 	private const int				MAX_Y			= -20;
 	private const int				MIN_Y			= -250;
 

@@ -17,18 +17,15 @@ public class NotificationData {
 	public int type;
 	public string title;
 	public Sprite icon;
-	/// <summary>
-	/// Field is spelled portait, and code that sets or reads it must use that name.
-	/// </summary>
-	public Sprite portait;
+	public Sprite portrait;
 	public string subtitle;
 	public string description;
 
-	public NotificationData(int type,string title,Sprite icon,Sprite portait,string subtitle,string description) {
+	public NotificationData(int type,string title,Sprite icon,Sprite portrait,string subtitle,string description) {
 		this.type = type;
 		this.title = title;
 		this.icon = icon;
-		this.portait = portait;
+		this.portrait = portrait;
 		this.subtitle = subtitle;
 		this.description = description;
 	}

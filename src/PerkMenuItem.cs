@@ -36,8 +36,8 @@ public class PerkMenuItem : MonoBehaviour
 		this.perkID = perkID;
 
 		MainThread mainThread = MainThread.GetInstance();		
-		PerkDB perkPool = mainThread.GetPerkDB();
-		PerkData perkData = perkPool.GetPerkData (perkID);
+		PerkDB perkDB = mainThread.GetPerkDB();
+		PerkData perkData = perkDB.GetPerkData (perkID);
 
         // Only the level label is set here; the photo and lock tint are applied later by Check.
         levelReq.text = string.Empty + perkData.levelReq;
@@ -48,8 +48,8 @@ public class PerkMenuItem : MonoBehaviour
     public bool Check()
     {
 		MainThread mainThread = MainThread.GetInstance();		
-		PerkDB perkPool = mainThread.GetPerkDB();
-		PerkData perkData = perkPool.GetPerkData (perkID);
+		PerkDB perkDB = mainThread.GetPerkDB();
+		PerkData perkData = perkDB.GetPerkData (perkID);
 
        	// A stone perk always shows its stone; a dragon perk shows its dragon only once that
        	// dragon has a level above zero, and otherwise shows the placeholder photo.
@@ -74,8 +74,8 @@ public class PerkMenuItem : MonoBehaviour
 		AssetManager.PlayClickAltSFX();
 
 		MainThread mainThread = MainThread.GetInstance();		
-		PerkDB perkPool = mainThread.GetPerkDB();
-		PerkData perkData = perkPool.GetPerkData (perkID);
+		PerkDB perkDB = mainThread.GetPerkDB();
+		PerkData perkData = perkDB.GetPerkData (perkID);
 
 		if (perkData.stoneID > 0) perkPanel.SetPerkDetail(perkData.stoneID, -1, 
 			perkData.name, perkData.description, mainThread.IsPerkUnlocked(perkID));

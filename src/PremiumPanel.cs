@@ -27,14 +27,14 @@ public class PremiumPanel : MenuPanel
 
         for (int i = 0; i < usePremiumIDs.Length; i++)
         {
-            UsePremiumMenuItem cramItem = UsePremiumMenuItem.GetInstance();
-            cramItem.transform.SetParent(panelCanvas.transform);
-            cramItem.transform.localScale = Vector3.one;
+            UsePremiumMenuItem premiumItem = UsePremiumMenuItem.GetInstance();
+            premiumItem.transform.SetParent(panelCanvas.transform);
+            premiumItem.transform.localScale = Vector3.one;
             // Rows step down by 125 from -110; the ninth row (i = 8) sits at -1110.
-            cramItem.transform.localPosition = new Vector3(0, -110f - 125 * i, 0);
-            cramItem.gameObject.SetActive(true);
-            cramItem.SetUsePremiumID(usePremiumIDs[i]);
-            usePremiumItems[i] = cramItem;
+            premiumItem.transform.localPosition = new Vector3(0, -110f - 125 * i, 0);
+            premiumItem.gameObject.SetActive(true);
+            premiumItem.SetUsePremiumID(usePremiumIDs[i]);
+            usePremiumItems[i] = premiumItem;
         }
     }
 

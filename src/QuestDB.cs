@@ -121,11 +121,11 @@ public class QuestDB
 
     public QuestData RollForMonster(double attackPower, int rarity)
     {
-        List<int> questRarity = QUEST_RARITIES[rarity];
-        int rarityCount = questRarity.Count;
+        List<int> questIDs = QUEST_RARITIES[rarity];
+        int questCount = questIDs.Count;
         for(int i = 0; i < 3; ++i)
         {
-            QuestData randomQuest = GetQuestData(questRarity[MathLibrary.Randomize(0, rarityCount - 1)]);
+            QuestData randomQuest = GetQuestData(questIDs[MathLibrary.Randomize(0, questCount - 1)]);
             if (randomQuest.reqAttackPower <= attackPower)
                 return randomQuest;
         }

@@ -71,7 +71,7 @@ public class TechMenuItemScript : MonoBehaviour {
 		TechDB techDB = TechDB.GetInstance();
 		data = techDB.GetTechData(techID);
 
-		bool enabled = false;
+		bool bUnlocked = false;
 		// A techReqID of 0 or less means no prerequisite. Otherwise the tile is dimmed until the
 		// required magic reaches techReqLevel.
 		if(data.techReqID > 0 && mainThread.GetTechLevel(data.techReqID) < data.techReqLevel) {
@@ -81,7 +81,7 @@ public class TechMenuItemScript : MonoBehaviour {
 				reqBar.color = BAR_COLOR_DISABLED;
 			}
 		} else {
-			enabled = true;
+			bUnlocked = true;
 			canvasGroup.alpha = 1;
 			techNameText.color = Color.cyan;
 			if(reqBar != null) {
@@ -122,7 +122,7 @@ public class TechMenuItemScript : MonoBehaviour {
 		TechData.SetPowerIconAndText(data, powerIcon, powerText, techLevel, false);
 
 		// The badge marks only an affordable first level of unlocked, uncapped magic.
-		if(!enabled || (data.maxLevel > 0 && techLevel >= data.maxLevel)) {
+		if(!bUnlocked || (data.maxLevel > 0 && techLevel >= data.maxLevel)) {
 			noticeBadge.SetActive(false);
 		} else {
 			noticeBadge.SetActive(techLevel < 1 && currentCash >= upgradeCost);

@@ -38,7 +38,7 @@ public class TrophyPanel : MonoBehaviour
     public bool bRecycleMode = false;
 
     private List<TrophyMenuItem> trophyItems = new List<TrophyMenuItem>();
-    private int interval = 1;
+    private int itemsPerRow = 1;
 
     /// <summary>
     /// Both tween handlers are created together in Init, so checking one is enough before updating
@@ -86,16 +86,16 @@ public class TrophyPanel : MonoBehaviour
             }
 
             float posX = 0;
-            if(interval > 1) {
+            if(itemsPerRow > 1) {
                 // With two columns, (count % 2 * 2 - 1) gives -1 or +1, so rows sit at x = -325
                 // and x = +325.
-                posX = (count % interval * 2 - 1) * INTERVAL_X;
+                posX = (count % itemsPerRow * 2 - 1) * INTERVAL_X;
             }
 
             float posY = startY + count * INTERVAL_Y;
-            if(interval > 1) {
+            if(itemsPerRow > 1) {
                 // Integer division puts two rows on each line, e.g. count 3 is on line 1.
-                posY = startY + (count / interval) * INTERVAL_Y;
+                posY = startY + (count / itemsPerRow) * INTERVAL_Y;
             }
             TrophyMenuItem trophyItem = TrophyMenuItem.GetInstance();
             trophyItem.trophyPanel = this;
@@ -122,10 +122,10 @@ public class TrophyPanel : MonoBehaviour
             trophyItems.Add(trophyItem);
             count++;
         }
-        // Sizes the canvas for at least four rows, e.g. 525 + 180 * 4 = 1245 when interval is 1.
+        // Sizes the canvas for at least four rows, e.g. 525 + 180 * 4 = 1245 when itemsPerRow is 1.
         count = Mathf.Max(4, count);
 
-        scrollCanvas.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 525 + Mathf.Abs(INTERVAL_Y * count / interval));
+        scrollCanvas.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 525 + Mathf.Abs(INTERVAL_Y * count / itemsPerRow));
     }
 
     public static double GetNextTrophyCost() {

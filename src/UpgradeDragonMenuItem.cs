@@ -105,10 +105,10 @@ public class UpgradeDragonMenuItem : MonoBehaviour {
       UpdateNextPerk();
     }
 
-    // cost is the price of a single level and drives the middle button; singleCost is the price of
+    // cost is the price of a single level and drives the middle button; batchCost is the price of
     // the batch the multiplier selects.
     double cost       = dragonData.GetCost(level, 1);
-    double singleCost = 0;
+    double batchCost = 0;
     
     int multiplier = mainThread.GetUpgradePanelMultiplier();
     // A multiplier of -1 means buy up to the next perk. Example: at level 7 with the next perk at
@@ -117,21 +117,21 @@ public class UpgradeDragonMenuItem : MonoBehaviour {
       if (level < 1) {
 
         // Only one upgrade if unlocking.
-        singleCost = cost;
+        batchCost = cost;
       }
       else {
         // Cost up to the next perk level requirement.
         if (nextPerkLevelReq != int.MaxValue) {
-          singleCost = dragonData.GetCost(level, nextPerkLevelReq-level);
+          batchCost = dragonData.GetCost(level, nextPerkLevelReq-level);
         }
         else {
           // Some high value?
-          singleCost = dragonData.GetCost(level, 1000);
+          batchCost = dragonData.GetCost(level, 1000);
         }
       }
     }
     else {
-      singleCost = dragonData.GetCost(level, multiplier);
+      batchCost = dragonData.GetCost(level, multiplier);
     }
 
     double coins      = mainThread.GetCoins();
@@ -195,7 +195,7 @@ public class UpgradeDragonMenuItem : MonoBehaviour {
 
       levelText.gameObject.SetActive(false);
 
-      costText.text = MainThread.formatShortCurrency(singleCost);
+      costText.text = MainThread.formatShortCurrency(batchCost);
 
       // If there is a race/element/level requirement.
       if (dragonData.dragonIDReq > 0 &&
@@ -210,8 +210,8 @@ public class UpgradeDragonMenuItem : MonoBehaviour {
       else {
         costText.gameObject.SetActive(true);
         if (bUnlock) {
-          upgradeButtonOff.gameObject.SetActive(coins < singleCost);
-          upgradeButtonOn.gameObject.SetActive(coins >= singleCost);
+          upgradeButtonOff.gameObject.SetActive(coins < batchCost);
+          upgradeButtonOn.gameObject.SetActive(coins >= batchCost);
           upgradeButtonMid.gameObject.SetActive(coins >= cost);
         }
         else {
@@ -266,10 +266,10 @@ public class UpgradeDragonMenuItem : MonoBehaviour {
       attackPowerText.text = string.Empty +  MainThread.formatTinyCurrency(
           mainThread.GetAttackPower(dragonID));
 
-      costText.text = MainThread.formatShortCurrency(singleCost);
+      costText.text = MainThread.formatShortCurrency(batchCost);
 
-      upgradeButtonOn.gameObject.SetActive(coins >= singleCost);
-      upgradeButtonOff.gameObject.SetActive(coins < singleCost);
+      upgradeButtonOn.gameObject.SetActive(coins >= batchCost);
+      upgradeButtonOff.gameObject.SetActive(coins < batchCost);
       upgradeButtonMid.gameObject.SetActive(coins >= cost);
 
       shimmer.SetActive(false);

@@ -74,7 +74,7 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 	}
 
 	public void Refresh() {
-		int dragonLevelReq = mainThread.GetDragonLevel(stuffData.dragonIDReq);
+		int dragonLevel = mainThread.GetDragonLevel(stuffData.dragonIDReq);
 		int currentStuffLevel = mainThread.GetStuffLevel(stuffID);
 		double upgradeCost = stuffData.GetCost(currentStuffLevel);
 		double gems = mainThread.GetGems();
@@ -82,10 +82,10 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 		// A locked dragon counts as level -1, so the single check below hides the row both for a
 		// locked dragon and for one below level 1.
 		if(!mainThread.IsDragonUnlocked(stuffData.dragonIDReq)) {
-			dragonLevelReq = -1;
+			dragonLevel = -1;
 		}
 
-		if(dragonLevelReq < 1) {
+		if(dragonLevel < 1) {
 			container.SetActive(false);
 		} else {
 			menuPortrait.sprite = stuffDB.GetStuffPhoto(stuffID);
@@ -128,8 +128,8 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 	}
 
 	public bool IsUnlocked() {
-		int dragonLevelReq = mainThread.GetDragonLevel(stuffData.dragonIDReq);
-		return mainThread.IsDragonUnlocked(stuffData.dragonIDReq) && dragonLevelReq > 0;
+		int dragonLevel = mainThread.GetDragonLevel(stuffData.dragonIDReq);
+		return mainThread.IsDragonUnlocked(stuffData.dragonIDReq) && dragonLevel > 0;
 	}
 
 	public bool HasNotice() {
@@ -141,7 +141,7 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 	/// then still gate the purchase.
 	/// </summary>
 	public void PurchaseUpgrade() {
-		int dragonLevelReq = mainThread.GetDragonLevel(stuffData.dragonIDReq);
+		int dragonLevel = mainThread.GetDragonLevel(stuffData.dragonIDReq);
 		int currentStuffLevel = mainThread.GetStuffLevel(stuffID);
 		double upgradeCost = stuffData.GetCost(currentStuffLevel);
 		double gems = mainThread.GetGems();
@@ -150,7 +150,7 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 			return;
 		}
 
-		if(dragonLevelReq > 0) {
+		if(dragonLevel > 0) {
 			if(upgradeCost <= gems) {
 				AssetManager.PlayAchievementAltSFX();
 				mainThread.AddGems(-upgradeCost);

@@ -388,11 +388,11 @@ public class UsePremiumMenuItem : MonoBehaviour {
         mainThread.SaveData();
         mainThread.GetCurrentRoom().Refresh();
 
-        string boosterNumberOfHours = "6 HOUR BOOSTER";
+        string boosterName = "6 HOUR BOOSTER";
         switch (usePremiumID)
         {
             case TYPE_BOOSTER_24_HOURS:
-                boosterNumberOfHours = "24 HOUR BOOSTER";
+                boosterName = "24 HOUR BOOSTER";
                 break;
         }
 
@@ -404,7 +404,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
         mainThread.AddNotification(new NotificationData(NotificationData.TYPE_REWARD, "DRAGONS ARE BOOSTED!",
                 AssetManager.GetInstance().iconBooster,
                 AssetManager.GetInstance().booster6Photo,
-                "GOT " + boosterNumberOfHours,
+                "GOT " + boosterName,
                 "Your dragons feel energized, and mana production is boosted by <color=#00FF00>" + displayMultiplier + "</color> for the next <color=#00FF00>" + hours + " hours</color>!"));
     }
 
