@@ -244,7 +244,6 @@ public class ActiveQuestData
 	public static ActiveQuestData Parse(string serialData)
 	{
 		string[] dataParts = serialData.Split(';');
-		ActiveQuestData data = new ActiveQuestData(int.Parse(dataParts[0]), double.Parse(dataParts[1]), int.Parse(dataParts[2]), double.Parse(dataParts[3]));
-		return data;
+		return new ActiveQuestData(int.Parse(dataParts[0]), double.Parse(dataParts[1]), int.Parse(dataParts[2]), double.Parse(dataParts[3]));
 	}
 }

@@ -221,9 +221,8 @@ public class ExploreScript : MonoBehaviour {
 	}
 	
 	public double GetNewMonstersIn() {
-		var timeNow = MathLibrary.GetNowInSeconds();
 		// Clamped at zero, so an overdue regeneration reads as 0 and not as a negative time.
-		return Math.Max(0, lastGeneratedAvailableQuests+GENERATE_NEW_QUESTS_COOLDOWN-timeNow);
+		return Math.Max(0, lastGeneratedAvailableQuests+GENERATE_NEW_QUESTS_COOLDOWN-MathLibrary.GetNowInSeconds());
 	}
 	
 	//====================
@@ -493,8 +492,7 @@ public class ExploreScript : MonoBehaviour {
 		var mt = MainThread.GetInstance();
 		var data = mt.GetActiveQuest(questNumberID);
 		// Success is rolled at claim time, not when the quest starts.
-		var success = data.RollForSuccess();
-		if ( success ) {
+		if ( data.RollForSuccess() ) {
 			//SUCCESS
 			AssetManager.PlayAchievementSFX();
 			

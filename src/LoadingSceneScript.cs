@@ -112,7 +112,6 @@ public class LoadingSceneScript : MonoBehaviour
                 // Falls back to the current time when no autosave timestamp is stored.
                 if (GameDataScript.GetInstance().GetPData("_lastUpdatedAutosave") != null) date = MathLibrary.ConvertSecondsToDateTime(double.Parse(GameDataScript.GetInstance().GetPData("_lastUpdatedAutosave")));
                 string fdate = date.ToString("MMMM dd, yyyy H:mm");
-                AssetManager assets = AssetManager.GetInstance();
                 BasicConfirmPopupScript.InitPool();
 
                 BasicConfirmPopupScript popup = BasicConfirmPopupScript.GetInstance();

@@ -879,9 +879,8 @@ public class MainThread : MonoBehaviour {
 			Recalculate(false);
 			timesPassed = timestampNow - this.lastOnline;
 		}
-		int maxTimePassed = MAX_OFFLINE_EARNINGS;
-		if (timesPassed > maxTimePassed) {
-			timesPassed = maxTimePassed;
+		if (timesPassed > MAX_OFFLINE_EARNINGS) {
+			timesPassed = MAX_OFFLINE_EARNINGS;
 		}
 
 		// The offline amount covers the time left after any booster split, and that time is capped
@@ -995,8 +994,7 @@ public class MainThread : MonoBehaviour {
 	/// Recalculate.
 	/// </summary>
 	public bool IsBoosted () {
-		double timestampNow = MathLibrary.GetNowInSeconds();
-		return timestampNow < boosterTimeEnd;
+		return MathLibrary.GetNowInSeconds() < boosterTimeEnd;
 	}
 
 	/// <summary>

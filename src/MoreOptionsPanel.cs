@@ -54,8 +54,7 @@ public class MoreOptionsPanel : MonoBehaviour
 	{
         // Any result outside 0 and 1 falls to the default case, so the third link is always
         // reachable whatever the exact upper bound of Randomize is.
-        int randomize = MathLibrary.Randomize(0, 2);
-        switch (randomize)
+        switch (MathLibrary.Randomize(0, 2))
 		{
 		case 0:
             newGameIcon.sprite = newGameIcon1;

@@ -1272,8 +1272,7 @@ public class PerkDB
         Dictionary<int, PerkData>.Enumerator perkEnum = DATABASE.GetEnumerator();
         while(perkEnum.MoveNext())
         {
-            KeyValuePair<int, PerkData> record = perkEnum.Current;
-            int perkID = record.Key;
+            int perkID = perkEnum.Current.Key;
 
             int roomID = GetRoomID(perkID);
             if(!ROOM_PERK_IDS.ContainsKey(roomID)) {

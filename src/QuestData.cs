@@ -43,8 +43,7 @@ public class QuestData
 
     public static int GetSuccessChance(double playerAttackPower, double enemyPower)
     {
-        double result = 100.0 * System.Math.Max(0.0, System.Math.Min(1.0, 1.0 - ((enemyPower / 3.0) / System.Math.Max(1, playerAttackPower))));
-        return (int)result;
+        return (int)(100.0 * System.Math.Max(0.0, System.Math.Min(1.0, 1.0 - ((enemyPower / 3.0) / System.Math.Max(1, playerAttackPower)))));
     }
 
     public double GetMonsterLevel(double attackPower)

@@ -267,8 +267,7 @@ public class RoomScript : MonoBehaviour {
 	public void ToggleZoomLevel() {
 		AssetManager.PlayClickSFX();
 		// Cycles 0..4, so level 4 wraps back to 0.
-		int zoomLevel = (mainThread.GetZoomLevel() + 1) % 5;
-		SetZoomLevel(zoomLevel);
+		SetZoomLevel((mainThread.GetZoomLevel() + 1) % 5);
 	}
 	public void ZoomIn() {
 		AssetManager.PlayClickSFX();

@@ -25,8 +25,7 @@ public class StoneData
 
     public double GetCost(int level)
     {
-        double result = GetCostValue(baseCost, costGrowthPow, costGrowthFlat, level + 1);
-        return result;
+        return GetCostValue(baseCost, costGrowthPow, costGrowthFlat, level + 1);
     }
 
     public double GetCost(int level, int purchaseMultiplier)

@@ -172,8 +172,7 @@ public class UpgradeStuffMenuItem : MonoBehaviour {
 					return;
 				}
 
-				RoomScript roomScript = mainThread.GetCurrentRoom();
-				roomScript.ShowBuyGems();
+				mainThread.GetCurrentRoom().ShowBuyGems();
 			}
 		}
 	}

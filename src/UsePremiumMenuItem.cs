@@ -475,8 +475,7 @@ public class UsePremiumMenuItem : MonoBehaviour {
     private void ShowBuyGems()
     {
         AssetManager.PlayClickSFX();
-        RoomScript room = MainThread.GetInstance().GetCurrentRoom();
-        room.ShowBuyGems();
+        MainThread.GetInstance().GetCurrentRoom().ShowBuyGems();
     }
 
     // __ pooling ____________________________________
