@@ -48,8 +48,8 @@ public class CoinScript : MonoBehaviour {
 		this.tweenHandler.SetPos(posX, posY);
 		this.tweenHandler.SetScale(0, 0, 0);
 		this.tweenHandler.SetTargetScale(1, 1, 0.25f);
-		// (1 - r*2) with r in 0..1 picks a random sign and size. The coin moves roughly 20 to 100
-		// units away on each axis.
+		// (1 - r*2) with r 0 or 1 picks a random sign. The coin moves roughly 20 to 100 units away
+		// on each axis.
 		this.tweenHandler.SetTargetPos(posX + (1 - MathLibrary.Randomize(0, 1) * 2) * MathLibrary.Randomize(CoinScript.MIN_DELTA_X, CoinScript.MAX_DELTA_X), posY + (1 - MathLibrary.Randomize(0, 1) * 2) * MathLibrary.Randomize(CoinScript.MIN_DELTA_Y, CoinScript.MAX_DELTA_Y));
 		this.tweenHandler.moveDuration = 0.5f;
 		this.tweenHandler.transition = TweenHandler.TRANSITION.SMOOTH;

@@ -33,8 +33,7 @@ public class Dragon12Script : MonoBehaviour {
 	private void RunAnimation() {
 		// Clears pending Invokes so two timers never run the loop at once.
 		CancelInvoke();
-		// Randomize(0, 3) is used here as a 0..2 integer choice, so walking is taken two times in
-		// three.
+		// Randomize(0, 3) includes both ends, so walking is taken three times in four.
 		switch (MathLibrary.Randomize(0, 3)) {
 			case 0:
 				RunIdleAnimation();

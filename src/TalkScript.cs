@@ -92,7 +92,7 @@ public class TalkScript : MonoBehaviour
         int maxID = mainThread.GetMaxDragonIDUnlocked();
         int randomDragonID = MathLibrary.Randomize(1, maxID);
 
-        //continue only if there are more than 2 choices available
+        //continue only if there are 2 or more choices available
         if (maxID > 1)
         {
             //try 3 more times to ensure non-recurring talk!
