@@ -87,7 +87,6 @@ namespace UnityEngine.UI {
 	}
 
 	public class ScrollRect : Behaviour {
-		public RectTransform content;
 		public Vector2 normalizedPosition;
 	}
 }

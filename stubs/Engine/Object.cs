@@ -81,9 +81,6 @@ namespace UnityEngine {
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") {
-		}
-
 		public GameObject(string name) {
 			this.name = name;
 			all.Add(this);

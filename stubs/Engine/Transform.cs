@@ -33,10 +33,6 @@ namespace UnityEngine {
 			PlayerLoop.WakeTree(gameObject);
 		}
 
-		public void SetParent(Transform parent, bool worldPositionStays) {
-			SetParent(parent);
-		}
-
 		internal void SetParentInternal(Transform parent) {
 			if (parentTransform != null) parentTransform.children.Remove(this);
 			parentTransform = parent;

@@ -15,7 +15,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class WWW : IDisposable {
+	public class WWW {
 		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 		private readonly Task task;
 
@@ -49,9 +49,6 @@ namespace UnityEngine {
 			if (string.IsNullOrEmpty(server)) return url;
 			Uri uri = new Uri(url);
 			return server.TrimEnd('/') + uri.PathAndQuery;
-		}
-
-		public void Dispose() {
 		}
 	}
 }
