@@ -43,7 +43,6 @@ public class LootMenuItem : MonoBehaviour
     public void SetLootID(int lootID, int qty)
     {
         this.lootID = lootID;
-        this.lootID = lootID;
         this.qty = qty;
 
         AssetManager assets = AssetManager.GetInstance();
